@@ -308,13 +308,13 @@ public class BobUpgradeButton : MonoBehaviour
                 AlmazAndMoney.AlmazCount -= AlmazAndMoney.CostAlmazBobUpgrade;
                 // The gem price grows by one per gem upgrade: 1, 2, 3 and so on, whatever the
                 // starting value.
-                AlmazAndMoney.CostAlmazBobUpgrade += 1f;
+                AlmazAndMoney.CostAlmazBobUpgrade += 1;
                 AlmazAndMoney.LVLBobDamage++;
                 // Gem upgrades triple base damage and add one to the 10x gold chance only for
                 // levels 11 to 101.
                 if(AlmazAndMoney.LVLBobDamage > 10 && AlmazAndMoney.LVLBobDamage <= 101)
                 {
-                    AlmazAndMoney.Chance10xGold += 1f;
+                    AlmazAndMoney.Chance10xGold += 1;
                     AlmazAndMoney.StartBobDamage *= 3f;
                 }            
                 // Resetting to 1 rather than 0 makes nine coin purchases reach 10 again before the

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The engine stand-in is one world: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One run of the program as a player starts it: fresh statics, the saved prefs file, the host's
+/// commands. Restart ends the run and starts the next from the same file.
+/// </summary>
+public sealed class Play
+{
+    readonly StringWriter output = new StringWriter();
+    readonly string prefs;
+    Host host;
+
+    Play(string prefs) { this.prefs = prefs; }
+
+    public static string NewPrefsFile() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"); }
+
+    // A save made by the game itself: fresh statics, then set, then AlmazAndMoney.Save.
+    public static string Saved(Action set)
+    {
+        string path = NewPrefsFile();
+        FreshStatics();
+        Engine.Reset();
+        set();
+        AlmazAndMoney.Save();
+        PlayerPrefs.Save(path);
+        return path;
+    }
+
+    public static Play Start(string prefs = null, int width = 1920, int height = 1080)
+    {
+        Play play = new Play(prefs ?? NewPrefsFile());
+        play.Begin(width, height);
+        return play;
+    }
+
+    void Begin(int width, int height)
+    {
+        FreshStatics();
+        Debug.Output = TextWriter.Null;
+        host = new Host(output);
+        host.Start(prefs, width, height);
+    }
+
+    public Play Restart()
+    {
+        host.Finish();
+        Begin(Screen.width, Screen.height);
+        return this;
+    }
+
+    // Runs the commands and returns what they printed.
+    public string Run(params string[] commands)
+    {
+        output.GetStringBuilder().Clear();
+        foreach (string command in commands) host.Execute(command);
+        return output.ToString();
+    }
+
+    public bool Quit { get { return host.Quit; } }
+
+    public string PrefsFile { get { return prefs; } }
+
+    public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+    public static string Text(string name) { return Get<Text>(name).text; }
+
+    public static bool Bool(string name, string flag) { return Get<Animator>(name).GetBool(flag); }
+
+    // A new process: every static field of the game scripts back to its initial value.
+    static void FreshStatics()
+    {
+        foreach (Type t in typeof(AlmazAndMoney).Assembly.GetTypes())
+        {
+            if (t.ContainsGenericParameters) continue;
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+        }
+    }
+}
