@@ -25,6 +25,7 @@ public class Host
         prefsPath = prefs;
         Engine.Reset();
         Engine.RegisterScene(0, "Menu", MenuScene.Build);
+        Engine.RegisterScene(1, "Game", GameScene.Build);
         Engine.SetScreen(width, height);
         PlayerPrefs.Load(prefsPath);
         Engine.LoadScene(0);

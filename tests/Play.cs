@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,6 +17,9 @@ using Xunit;
 public sealed class Play
 {
     readonly StringWriter output = new StringWriter();
+
+    // What the game wrote to the log (Debug.Log, print, vibrate).
+    public readonly StringWriter Log = new StringWriter();
     readonly string prefs;
     Host host;
 
@@ -44,7 +49,7 @@ public sealed class Play
     void Begin(int width, int height)
     {
         FreshStatics();
-        Debug.Output = TextWriter.Null;
+        Debug.Output = Log;
         host = new Host(output);
         host.Start(prefs, width, height);
     }
@@ -61,10 +66,23 @@ public sealed class Play
     {
         output.GetStringBuilder().Clear();
         foreach (string command in commands) host.Execute(command);
+        Assert.Empty(Engine.Errors);
         return output.ToString();
     }
 
     public bool Quit { get { return host.Quit; } }
+
+    // Runs frames until the condition holds; fails after the given game seconds.
+    public void WaitFor(Func<bool> condition, float seconds = 60f)
+    {
+        for (float t = 0; !condition(); t += Host.FrameStep)
+        {
+            Assert.True(t < seconds, "not reached in " + seconds + " s");
+            host.Wait(Host.FrameStep);
+        }
+    }
+
+    public static List<T> All<T>() { return Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).Where(c => c != null).ToList(); }
 
     public string PrefsFile { get { return prefs; } }
 
@@ -76,15 +94,20 @@ public sealed class Play
 
     public static bool Bool(string name, string flag) { return Get<Animator>(name).GetBool(flag); }
 
+    // The initial value of every static field of the game scripts, read before any test runs them.
+    static readonly Dictionary<FieldInfo, object> initial = new Dictionary<FieldInfo, object>();
+
+    static Play()
+    {
+        foreach (Type t in typeof(AlmazAndMoney).Assembly.GetTypes())
+            if (!t.ContainsGenericParameters)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsLiteral && !f.IsInitOnly) initial[f] = f.GetValue(null);
+    }
+
     // A new process: every static field of the game scripts back to its initial value.
     static void FreshStatics()
     {
-        foreach (Type t in typeof(AlmazAndMoney).Assembly.GetTypes())
-        {
-            if (t.ContainsGenericParameters) continue;
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-        }
+        foreach (KeyValuePair<FieldInfo, object> f in initial) f.Key.SetValue(null, f.Value);
     }
 }
