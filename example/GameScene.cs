@@ -26,7 +26,6 @@ public static class GameScene
         spawn.SpawnPoint2 = Point("SpawnPoint2", 0f);
         spawn.SpawnPoint3 = Point("SpawnPoint3", 2f);
 
-        AudioClip sound = new AudioClip { name = "SoundDestroy" };
         GameObject hit = Effect("Hit"), explosion = Effect("ExplosionEffect"), plusOne = Effect("PlusOne");
         level.StartWaveItems = new GameObject[Kinds];
         spawn.Items = new GameObject[Kinds];
@@ -39,7 +38,6 @@ public static class GameScene
 
             GameObject item = Obj("Item" + i);
             DestroyWhenClick falling = Add<DestroyWhenClick>(item);
-            falling.SoundDestroy = sound;
             falling.ExplosionEffect = explosion;
             falling.Hit = hit;
             Add<ItemsParametrs>(item);
@@ -48,7 +46,6 @@ public static class GameScene
         }
         GameObject gem = Obj("Almaz");
         DestroyAlmaz almaz = Add<DestroyAlmaz>(gem);
-        almaz.SoundDestroy = sound;
         almaz.Hit = hit;
         almaz.PlusOne = plusOne;
         spawn.ALMAZ = Engine.MakePrefab(gem);
@@ -68,8 +65,6 @@ public static class GameScene
         tutorial.TutorialScrins = new[] { Art("TutorialPage1"), Art("TutorialPage2"), Art("TutorialPage3") };
         Wire(Obj("NextScreenButton", tutorialImage.gameObject), tutorial.NextScreen);
 
-        menu.PauseSprite = Art("PauseSprite");
-        menu.PlaySprite = Art("PlaySprite");
         Image pause = Picture("PlayAndPauseButton");
         pause.sprite = menu.PauseSprite;
         Add<Animator>(pause.gameObject);

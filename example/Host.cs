@@ -26,6 +26,7 @@ public class Host
         Engine.Reset();
         Engine.RegisterScene(0, "Menu", MenuScene.Build);
         Engine.RegisterScene(1, "Game", GameScene.Build);
+        Engine.RegisterScene(2, "Idle", IdleScene.Build);
         Engine.SetScreen(width, height);
         PlayerPrefs.Load(prefsPath);
         Engine.LoadScene(0);

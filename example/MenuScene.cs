@@ -38,9 +38,7 @@ public static class MenuScene
         Add<AudioSource>(Obj("ForAllSounds"));
         GameObject music = Obj("MusicButton");
         Add<SpriteRenderer>(music);
-        OnOffMusicInMenu onOff = Add<OnOffMusicInMenu>(music);
-        onOff.OnMusic = Art("OnMusic");
-        onOff.OffMusic = Art("OffMusic");
+        Add<OnOffMusicInMenu>(music);
 
         Add<ClearSaveData>(Obj("ClearSaveData"));
         Add<OpenLeaderboard>(Obj("OpenLeaderboard"));

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -17,7 +19,25 @@ public static class SceneKit
 
     public static Sprite Art(string name) { return new Sprite { name = name }; }
 
-    public static T Add<T>(GameObject o) where T : Component, new() { return o.AddComponent<T>(); }
+    // Adds the component with a placeholder for each of its sprite and sound fields, named after the field.
+    public static T Add<T>(GameObject o) where T : Component, new() { return (T)Add(o, typeof(T)); }
+
+    public static Component Add(GameObject o, Type type)
+    {
+        Component c = o.AddComponent(type);
+        foreach (FieldInfo f in type.GetFields())
+        {
+            if (f.FieldType == typeof(Sprite)) f.SetValue(c, Art(f.Name));
+            if (f.FieldType == typeof(AudioClip)) f.SetValue(c, new AudioClip { name = f.Name });
+        }
+        return c;
+    }
+
+    // Wires the object's Button to the named public method of a component.
+    public static Button Wire(GameObject o, Component target, string method)
+    {
+        return Wire(o, (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, method));
+    }
 
     public static Button Wire(GameObject o, UnityAction call)
     {
