@@ -88,8 +88,14 @@ public class Host
             output.WriteLine("no active object: " + (target == null ? name : otherName));
             return;
         }
+        Collider collider = other.GetComponent<Collider>();
+        if (collider == null)
+        {
+            output.WriteLine("no collider: " + otherName);
+            return;
+        }
         foreach (Component c in target.GetComponents())
-            if (c is MonoBehaviour m) Engine.Send(m, "OnTriggerExit", other.GetComponent<Collider>());
+            if (c is MonoBehaviour m) Engine.Send(m, "OnTriggerExit", collider);
     }
 
     void ShowTexts()

@@ -192,4 +192,228 @@ public class IdleTests
         play.Run("wait 0.1");
         Assert.Equal("1/1000", Play.Get<TextMesh>("WorldText33").text);
     }
+
+    // Each row: coins buy levels until its counter reaches 10, then one gem purchase gives the buff.
+    [Theory]
+    [InlineData("Click", "", "CriticalClickMultiplier", 10f)]
+    [InlineData("Sunya", "", "SkillPlusChanceCrit", 20)]
+    [InlineData("Jon", "Sunya", "SkillMultiplierBigClickDamage", 50)]
+    [InlineData("Tony", "Jon", "TimerForOpenWagon", 21f)]
+    [InlineData("Parsh", "Miha", "PlusGoldDrop", 2f)]
+    [InlineData("Anna", "Parsh", "ClickPlusDpsMultiplier", 0.01f)]
+    [InlineData("Bob", "Sara", "Chance10xGold", 1)]
+    [InlineData("Gnum", "Bob", "HPWagMultiplier", 0.98f)]
+    public void UpgradeRowsBuyWithCoinsThenABuffWithGems(string hero, string before, string buff, object expected)
+    {
+        Play play = EnterIdle(() =>
+        {
+            if (before != "") Field("LVL" + before + "Damage").SetValue(null, 1);
+        });
+        string row = hero == "Click" ? "ClickUpgrade" : hero + "ClickUpgrade";
+        Func<int> level = () => (int)Field("LVL" + hero + "Damage").GetValue(null);
+        Func<double> cost = () => (double)Field("Cost" + hero + "Upgrade").GetValue(null);
+        int startLevel = level();
+        double startCost = cost();
+        play.Run("wait 0.1", "tap " + row, "wait 0.02");
+        Assert.Equal(startLevel, level());
+        Assert.NotNull(Play.Find("Buy" + hero + "LockedImage"));
+
+        AlmazAndMoney.MoneyCount = 1e40;
+        play.Run("wait 0.02", "tap " + row, "wait 0.02");
+        Assert.Equal(startLevel + 1, level());
+        Assert.True(cost() > startCost);
+        Assert.Null(Play.Find("Buy" + hero + "LockedImage"));
+        Assert.Equal("" + level(), Play.Text(hero == "Click" ? "LVLText" : hero + "LVLText"));
+        while (Play.Get<Image>(hero + "CoinImage1").sprite.name != "AlmazSprite") play.Run("tap " + row, "wait 0.02");
+        Assert.Equal(10, level());
+        double coins = AlmazAndMoney.MoneyCount;
+        play.Run("tap " + row, "wait 0.02");
+        Assert.Equal(coins, AlmazAndMoney.MoneyCount);
+        Assert.Equal(9, AlmazAndMoney.AlmazCount);
+        Assert.Equal(11, level());
+        Assert.Equal(Convert.ChangeType(expected, Field(buff).FieldType), Field(buff).GetValue(null));
+        Assert.Equal("CoinSprite", Play.Get<Image>(hero + "CoinImage1").sprite.name);
+        play.Run("wait 0.02");
+        double dps = AlmazAndMoney.SunyaDamage + AlmazAndMoney.JonDamage + AlmazAndMoney.TonyDamage + AlmazAndMoney.MihaDamage + AlmazAndMoney.ParshDamage + AlmazAndMoney.AnnaDamage + AlmazAndMoney.SaraDamage + AlmazAndMoney.BobDamage + AlmazAndMoney.GnumDamage;
+        Assert.Equal(dps, AlmazAndMoney.DPS);
+    }
+
+    [Theory]
+    [InlineData("Miha", "Tony", 50, "DPSMultiplier", 6f)]
+    [InlineData("Sara", "Anna", 10, "GoldMultiplier", 1.2f)]
+    public void GemOnlyRowsBuyTheirMultiplierWithGems(string hero, string before, int price, string multiplier, float expected)
+    {
+        Play play = EnterIdle(() =>
+        {
+            Field("LVL" + before + "Damage").SetValue(null, 1);
+            AlmazAndMoney.AlmazCount = 0;
+        });
+        AlmazAndMoney.MoneyCount = 1e40;
+        play.Run("wait 0.1", "tap " + hero + "ClickUpgrade", "wait 0.02");
+        Assert.Equal(0, Field("LVL" + hero + "Damage").GetValue(null));
+        Assert.NotNull(Play.Find("Buy" + hero + "LockedImage"));
+
+        AlmazAndMoney.AlmazCount = price;
+        play.Run("wait 0.02", "tap " + hero + "ClickUpgrade", "wait 0.02");
+        Assert.Equal(1, Field("LVL" + hero + "Damage").GetValue(null));
+        Assert.Equal(0, AlmazAndMoney.AlmazCount);
+        Assert.Equal(expected, (float)Field(multiplier).GetValue(null), 4);
+        Assert.Equal("UnlockIcon", Play.Get<Image>(hero + "Icon").sprite.name);
+    }
+
+    static System.Reflection.FieldInfo Field(string name) { return typeof(AlmazAndMoney).GetField(name); }
+
+    [Fact]
+    public void BandMembersWindowsAndSkillButtonsAppearWithProgress()
+    {
+        Play play = EnterIdle();
+        play.Run("wait 0.1");
+        Assert.Null(Play.Find("JonClickUpgrade"));
+        Assert.Null(Play.Find("True_Bob"));
+        AlmazAndMoney.MoneyCount = 800;
+        play.Run("wait 0.02");
+        Assert.NotNull(Play.Find("JonClickUpgrade"));
+        play.Run("tap SunyaClickUpgrade", "wait 0.02");
+        Assert.NotNull(Play.Find("True_Bob"));
+        Assert.Equal(2, AlmazAndMoney.BandCount);
+        Assert.Null(Play.Find("50PercentCritChance"));
+        AlmazAndMoney.LVLSunyaDamage = 11;
+        play.Run("wait 0.02");
+        Assert.NotNull(Play.Find("50PercentCritChance"));
+
+        play.Run("tap BandButton", "wait 0.02");
+        Assert.True(Play.Bool("BandButton", "Open"));
+        Assert.True(Play.Bool("BandUpgradeWindow", "OpenWindow"));
+        play.Run("tap BandButton", "wait 0.02");
+        Assert.False(Play.Bool("BandUpgradeWindow", "OpenWindow"));
+    }
+
+    [Fact]
+    public void BuffButtonsShowTheirBuffForFourSecondsOrUntilTappedAgain()
+    {
+        string[] heroes = { "Click", "Sunya", "Jon", "Tony", "Miha", "Parsh", "Anna", "Sara", "Bob", "Gnum" };
+        Play play = EnterIdle(() => AlmazAndMoney.LVLSunyaDamage = 11);
+        play.Run("wait 0.1");
+        foreach (string hero in heroes) play.Run("tap " + hero + "Baf");
+        play.Run("wait 0.02");
+        foreach (string hero in heroes)
+        {
+            string expected = hero == "Sunya" ? "+0% Critical Click Chance 0 sec duration of Skill" : hero == "Miha" || hero == "Sara" ? "Open at LVL 1" : "Open at LVL 11";
+            Assert.Equal(expected, Play.Text(hero + "BafText"));
+            Assert.True(Play.Get<Image>("Baf" + hero + "Image").enabled);
+        }
+        play.Run("wait 3.9");
+        Assert.Equal("Open at LVL 11", Play.Text("ClickBafText"));
+        play.Run("wait 0.2");
+        Assert.All(heroes, hero => Assert.Equal("", Play.Text(hero + "BafText")));
+
+        play.Run("tap ClickBaf", "wait 1", "tap ClickBaf", "wait 0.02");
+        Assert.Equal("", Play.Text("ClickBafText"));
+        Assert.False(Play.Get<Image>("BafClickImage").enabled);
+    }
+
+    [Fact]
+    public void SkillsActThenCoolDownForTenMinutesAcrossARestart()
+    {
+        Play play = EnterIdle(() =>
+        {
+            AlmazAndMoney.LVLJonDamage = AlmazAndMoney.LVLSunyaDamage = AlmazAndMoney.LVLParshDamage = 11;
+            AlmazAndMoney.SkillMultiplierBigClickDamage = 5;
+            AlmazAndMoney.SkillPlusChanceCrit = 20;
+            AlmazAndMoney.TimeActivePlusChanceSkill = 3;
+            AlmazAndMoney.PlusGoldDrop = 2;
+            AlmazAndMoney.TimeActiveGoldDropSkill = 3;
+        });
+        play.Run("tap 100xText", "wait 0.02");
+        Assert.Equal(10, Play.Get<LockedWagonHealth>("Wagon").currentHealth);
+        play.Run("tap 50PercentCritChance", "tap 100PercGoldDropText", "wait 0.02");
+        Assert.Equal(20, AlmazAndMoney.ChanseCriticalClickDamage);
+        Assert.Equal(2, AlmazAndMoney.MoneyToWagon);
+        Assert.Matches("^9:5[89]$", Play.Text("100xText"));
+        Assert.Matches("^9:5[89]$", Play.Text("50PercentTimerText"));
+        Assert.Matches("^9:5[89]$", Play.Text("100PercGoldDropText"));
+        play.Run("wait 3.1");
+        Assert.Equal(0, AlmazAndMoney.ChanseCriticalClickDamage);
+        Assert.Equal(1, AlmazAndMoney.MoneyToWagon);
+
+        play.Run("tap ExitButton", "wait 2");
+        play.Restart().Run("wait 0.1", "tap World11", "wait 1.76");
+        Assert.Matches("^9:5[0-9]$", Play.Text("100xText"));
+        play.Run("tap 100xText", "wait 0.02");
+        Assert.False(Play.Get<Skill_100xDamage>("ClickUpgrade").Get100xDamage);
+    }
+
+    [Fact]
+    public void RewardedVideoPaysTwoSecondsLaterAndItsButtonRestsFourMinutes()
+    {
+        Play play = EnterIdle();
+        Assert.NotNull(Play.Find("VIDEOADS"));
+        play.Run("tap VIDEOADS", "wait 0.02");
+        Assert.NotNull(Play.Find("VideoPanel"));
+        int gems = AlmazAndMoney.AlmazCount;
+        double money = AlmazAndMoney.MoneyCount;
+        play.Run("tap WatchVideoButton", "wait 0.02");
+        Assert.Equal(new[] { 2 }, Appodeal.Shown);
+        Assert.Null(Play.Find("VideoPanel"));
+        Assert.Null(Play.Find("VIDEOADS"));
+        play.Run("wait 1.9");
+        Assert.Null(Play.Find("NagradaVideo"));
+        play.Run("wait 0.1");
+        string reward = Play.Text("NagradaText");
+        Assert.True(reward == "20" ? AlmazAndMoney.AlmazCount == gems + 20 : reward == "600" && AlmazAndMoney.MoneyCount == money + 600, reward);
+        play.Run("tap CloseNagradaButton", "wait 0.02");
+        Assert.Null(Play.Find("NagradaVideo"));
+        play.Run("wait 237");
+        Assert.Null(Play.Find("VIDEOADS"));
+        play.Run("wait 1");
+        Assert.NotNull(Play.Find("VIDEOADS"));
+    }
+
+    [Fact]
+    public void TutorialPagesGoOnAndTheLastOneHidesAndSavesIt()
+    {
+        Play play = EnterIdle(tutorialDone: false);
+        Assert.Equal("TutorialPage1", Play.Get<Image>("Tutorial").sprite.name);
+        play.Run("tap NextScreenButton", "tap NextScreenButton", "wait 0.02");
+        Assert.Equal("TutorialPage3", Play.Get<Image>("Tutorial").sprite.name);
+        play.Run("tap NextScreenButton", "wait 0.04");
+        Assert.Null(Play.Find("Tutorial"));
+        Assert.Equal(2, PlayerPrefs.GetInt("ObuchenieIdle"));
+    }
+
+    [Fact]
+    public void ExitSavesAndTheMenuLoadsAfterTheWagonsLeave()
+    {
+        Play play = EnterIdle();
+        AlmazAndMoney.AlmazCount = 33;
+        play.Run("tap ExitButton", "wait 0.04");
+        Assert.True(PlayerPrefs.HasKey("TimeExit"));
+        Assert.Equal(33, PlayerPrefs.GetInt("Almaz"));
+        Assert.True(Play.Bool("Wagon", "Exit"));
+        Assert.True(Play.Bool("Fon", "ReversAnim"));
+        play.Run("wait 1.8");
+        Assert.Equal(2, Engine.LoadedScene);
+        play.Run("wait 0.1");
+        Assert.Equal(0, Engine.LoadedScene);
+    }
+
+    [Fact]
+    public void BackdropFollowsTheWorldAndGroundPiecesRespawn()
+    {
+        Play play = EnterIdle();
+        Assert.Equal("World1Sprite", Play.Get<SpriteRenderer>("Fon").sprite.name);
+        Assert.Same(Play.Find("SandParent").transform, Play.Find("SandFon(Clone)").transform.parent);
+        GetMetalRoadParent first = Play.All<GetMetalRoadParent>().Single();
+        play.Run("wait 3", "exit SandTrigger SandFon(Clone)", "exit MetalRoadTrigger MetalRoad(Clone)", "wait 0.04");
+        Assert.Equal(2, Play.All<GetSandParent>().Count(p => p.transform.parent == Play.Find("SandParent").transform));
+        Assert.Equal(2, Play.All<GetMetalRoadParent>().Count(p => p.transform.parent == Play.Find("MetalRoadParent").transform));
+        play.Run("exit SandTrigger MetalRoad(Clone)", "wait 7");
+        Assert.Equal(2, Play.All<GetSandParent>().Count);
+        Assert.True(first == null);
+        Assert.Single(Play.All<GetMetalRoadParent>());
+
+        EnterIdle(() => AlmazAndMoney.MaxNumLevel = 60, "World22");
+        Assert.Equal("World2Sprite", Play.Get<SpriteRenderer>("Fon").sprite.name);
+        Assert.Equal(0.5f, Play.Get<SpriteRenderer>("Fon").color.b);
+    }
 }
