@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using GooglePlayGames;
@@ -39,21 +40,19 @@ public class Host
         string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         string rest = line.Trim().Substring(words[0].Length).Trim();
-        switch (words[0])
+        float seconds;
+        KeyCode key;
+        if (words[0] == "tap" && rest != "") Tap(rest);
+        else if (words[0] == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Wait(seconds);
+        else if (words[0] == "key" && Enum.TryParse(rest, out key))
         {
-            case "tap": Tap(rest); break;
-            case "wait": Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); break;
-            case "key":
-                Engine.HoldKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
-                Engine.Step(FrameStep);
-                break;
-            case "exit": TriggerExit(words[1], words[2]); break;
-            case "show":
-                if (rest.Length == 0) ShowTexts();
-                else ShowObject(rest);
-                break;
-            default: output.WriteLine("unknown command: " + words[0]); break;
+            Engine.HoldKey(key);
+            Engine.Step(FrameStep);
         }
+        else if (words[0] == "exit" && words.Length == 3) TriggerExit(words[1], words[2]);
+        else if (words[0] == "show" && rest == "") ShowTexts();
+        else if (words[0] == "show") ShowObject(rest);
+        else output.WriteLine("unknown command: " + line.Trim() + " (tap NAME, wait SECONDS, key Escape, exit NAME OTHER, show [NAME])");
     }
 
     public void Wait(float seconds)
