@@ -58,8 +58,7 @@ public static class IdleScene
         Label("RobbedGoldText", robbed);
         Wire(Obj("CloseRobbedWindow", robbed), time.DestroyRobbedWindow);
 
-        Upgrades();
-        Band();
+        Band(Upgrades());
         Advertice();
         Scenery();
     }
@@ -92,8 +91,9 @@ public static class IdleScene
         Add<SpriteRenderer>(customs);
     }
 
-    // The ten upgrade rows, each with its buy button, texts, icons and lock images, and the ten buff buttons.
-    static void Upgrades()
+    // The ten upgrade rows, each with its buy button, texts, icons and lock images, and the ten
+    // buff buttons; returns the click row, which also holds two of the skills.
+    static GameObject Upgrades()
     {
         GameObject click = Obj("ClickUpgrade");
         Add<Image>(click);
@@ -116,6 +116,7 @@ public static class IdleScene
             Label(hero + "BafText", baf);
             Picture("Baf" + hero + "Image");
         }
+        return click;
     }
 
     static void RowParts(GameObject row, string hero, string costPrefix, string levelText)
@@ -129,11 +130,10 @@ public static class IdleScene
         Label(hero + "PlusDPSText", row);
     }
 
-    static void Band()
+    static void Band(GameObject click)
     {
         Add<FullBandController>(Obj("FullBandController"));
         foreach (string bandit in Bandits) Picture(bandit);
-        GameObject click = GameObject.Find("ClickUpgrade");
 
         GameObject crit = Picture("50PercentCritChance").gameObject;
         Wire(crit, Add<Skill_50PercentCritChance>(crit), "MegaChance");

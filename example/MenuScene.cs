@@ -1,4 +1,3 @@
-using GooglePlayGames;
 using UnityEngine;
 using static SceneKit;
 

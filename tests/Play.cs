@@ -25,7 +25,7 @@ public sealed class Play
 
     Play(string prefs) { this.prefs = prefs; }
 
-    public static string NewPrefsFile() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"); }
+    static string NewPrefsFile() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"); }
 
     // A save made by the game itself: fresh statics, then set, then AlmazAndMoney.Save.
     public static string Saved(Action set)
@@ -83,8 +83,6 @@ public sealed class Play
     }
 
     public static List<T> All<T>() { return Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).Where(c => c != null).ToList(); }
-
-    public string PrefsFile { get { return prefs; } }
 
     public static GameObject Find(string name) { return GameObject.Find(name); }
 
