@@ -42,6 +42,7 @@ public class Host
         string rest = line.Trim().Substring(words[0].Length).Trim();
         float seconds;
         KeyCode key;
+        if (words[0] == "tap" || words[0] == "exit") Engine.StartPending();
         if (words[0] == "tap" && rest != "") Tap(rest);
         else if (words[0] == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Wait(seconds);
         else if (words[0] == "key" && Enum.TryParse(rest, out key))

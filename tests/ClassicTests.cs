@@ -32,16 +32,16 @@ public class ClassicTests
 
     static ItemsParametrs[] StartItems() { return Play.All<ItemsParametrs>().Where(i => i.GetComponent<DestroyWhenClick>() == null).ToArray(); }
 
-    // Keeps tapping TapToPlay at each new wave until the condition holds, then runs one more
-    // frame so that what just appeared has started.
-    static void PlayUntil(Play play, Func<bool> condition)
+    // Keeps tapping TapToPlay at each new wave until the condition holds, then (unless told not
+    // to) runs one more frame so that what just appeared has started.
+    static void PlayUntil(Play play, Func<bool> condition, bool start = true)
     {
         play.WaitFor(() =>
         {
             if (Play.Get<Image>("TapToPlay").enabled) play.Run("tap TapToPlay");
             return condition();
         }, 600f);
-        play.Run("wait 0.02");
+        if (start) play.Run("wait 0.02");
     }
 
     [Fact]
@@ -107,6 +107,17 @@ public class ClassicTests
         Assert.Equal(0, Level.Score);
         Assert.True(Play.Get<LoseMenu>("Main Camera").isMenuOpen);
         Assert.Equal(0.00001f, Time.timeScale);
+    }
+
+    [Fact]
+    public void AnItemTappedInTheFrameThatItAppearsScores()
+    {
+        Play play = StartWave(EnterGame());
+        Level.Score = 100;
+        Func<DestroyWhenClick> fresh = () => Falling(true).FirstOrDefault(d => d.speed == 0f && Falling(true).Count(o => o.name == d.name) == 1);
+        PlayUntil(play, () => fresh() != null, false);
+        play.Run("tap " + fresh().name);
+        Assert.Equal(110, Level.Score);
     }
 
     [Fact]
