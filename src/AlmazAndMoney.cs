@@ -340,6 +340,7 @@ public class AlmazAndMoney
         PlayerPrefs.SetInt("SaraLVLAlmaz", SaraLVLForAlmaz);
         PlayerPrefs.SetInt("CostAlmazSara", CostAlmazSaraUpgrade);
         PlayerPrefs.SetFloat("DPSMult", DPSMultiplier);
+        PlayerPrefs.SetFloat("GoldMult", GoldMultiplier);
 
         // 9 - Боб
         StartBobDamageToSave = StartBobDamage.ToString();

@@ -196,6 +196,7 @@ public class CashController : MonoBehaviour {
 			AlmazAndMoney.SaraLVLForAlmaz = PlayerPrefs.GetInt("SaraLVLAlmaz");
 			AlmazAndMoney.CostAlmazSaraUpgrade = PlayerPrefs.GetInt("CostAlmazSara");
 			AlmazAndMoney.DPSMultiplier = PlayerPrefs.GetFloat("DPSMult");
+			AlmazAndMoney.GoldMultiplier = PlayerPrefs.GetFloat("GoldMult");
 			
 			AlmazAndMoney.StartBobDamageToSave = PlayerPrefs.GetString("StartBobDamag");
 			if(double.TryParse(AlmazAndMoney.StartBobDamageToSave, out AlmazAndMoney.StartBobDamage))

@@ -5,7 +5,7 @@ using Xunit;
 
 public class SaveTests
 {
-    static readonly string[] NotSaved = { "MoneyToWagon", "GoldMultiplier", "MoneyWagonCounter", "ForObuchenie", "ForObuchenieIdle", "ClassicWaveMultiplier", "AlmazMultiplier" };
+    static readonly string[] NotSaved = { "MoneyToWagon", "MoneyWagonCounter", "ForObuchenie", "ForObuchenieIdle", "ClassicWaveMultiplier", "AlmazMultiplier" };
 
     [Fact]
     public void CashControllerRestoresEverySavedField()
