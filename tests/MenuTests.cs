@@ -84,7 +84,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void GamesServiceSignsInReportsAndShowsBoardsOnlyWhenSignedIn()
+    public void GamesServiceSignsInAtStartThenReportsAndShowsBoards()
     {
         Play play = Play.Start(Play.Saved(() =>
         {
@@ -92,8 +92,9 @@ public class MenuTests
             AlmazAndMoney.HighScore = 340;
             AlmazAndMoney.MaxNumLevel = 60;
         }));
+        // A tap before the first frame comes after Start (signed in) but before any OnGUI report.
         play.Run("tap OpenAcievment");
-        Assert.Equal("", PlayGamesPlatform.Instance.Shown);
+        Assert.Equal("achievements: ", PlayGamesPlatform.Instance.Shown);
 
         play.Run("wait 0.1", "tap OpenAcievment");
         Assert.Equal("achievements: ACHIEVEMENT_ID_PLACEHOLDER_1, ACHIEVEMENT_ID_PLACEHOLDER_4", PlayGamesPlatform.Instance.Shown);
