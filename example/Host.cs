@@ -42,7 +42,6 @@ public class Host
         string rest = line.Trim().Substring(words[0].Length).Trim();
         float seconds;
         KeyCode key;
-        if (words[0] == "tap" || words[0] == "exit") Engine.StartPending();
         if (words[0] == "tap" && rest != "") Tap(rest);
         else if (words[0] == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) Wait(seconds);
         else if (words[0] == "key" && Enum.TryParse(rest, out key))
@@ -62,9 +61,11 @@ public class Host
         for (int i = 0; i < frames && !Quit; i++) Engine.Step(FrameStep);
     }
 
-    // A tap: the enabled Button's onClick, each IPointerClickHandler, each enabled OnMouseDown.
+    // A tap, after Start for what has not started yet: the enabled Button's onClick, each
+    // IPointerClickHandler, each enabled OnMouseDown.
     void Tap(string name)
     {
+        Engine.StartPending();
         GameObject target = GameObject.Find(name);
         if (target == null)
         {
@@ -81,6 +82,7 @@ public class Host
 
     void TriggerExit(string name, string otherName)
     {
+        Engine.StartPending();
         GameObject target = GameObject.Find(name);
         GameObject other = GameObject.Find(otherName);
         if (target == null || other == null)

@@ -32,16 +32,14 @@ public class ClassicTests
 
     static ItemsParametrs[] StartItems() { return Play.All<ItemsParametrs>().Where(i => i.GetComponent<DestroyWhenClick>() == null).ToArray(); }
 
-    // Keeps tapping TapToPlay at each new wave until the condition holds, then (unless told not
-    // to) runs one more frame so that what just appeared has started.
-    static void PlayUntil(Play play, Func<bool> condition, bool start = true)
+    // Keeps tapping TapToPlay at each new wave until the condition holds.
+    static void PlayUntil(Play play, Func<bool> condition)
     {
         play.WaitFor(() =>
         {
             if (Play.Get<Image>("TapToPlay").enabled) play.Run("tap TapToPlay");
             return condition();
         }, 600f);
-        if (start) play.Run("wait 0.02");
     }
 
     [Fact]
@@ -115,7 +113,7 @@ public class ClassicTests
         Play play = StartWave(EnterGame());
         Level.Score = 100;
         Func<DestroyWhenClick> fresh = () => Falling(true).FirstOrDefault(d => d.speed == 0f && Falling(true).Count(o => o.name == d.name) == 1);
-        PlayUntil(play, () => fresh() != null, false);
+        PlayUntil(play, () => fresh() != null);
         play.Run("tap " + fresh().name);
         Assert.Equal(110, Level.Score);
     }
