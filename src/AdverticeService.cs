@@ -62,23 +62,12 @@ public class AdverticeService : MonoBehaviour, IVideoAdListener
     {
         Appodeal.show(2);
         VideoPanel.SetActive(false);
-        // Random.Range with int bounds excludes the upper bound, so Nagrada is 0 or 1 with equal
-        // odds.
-        int Nagrada = Random.Range(0, 2);
-        if (Nagrada == 0)
-        {
-            StartCoroutine("RewAlmaz");
-        }
-        if (Nagrada == 1)
-        {
-            StartCoroutine("RewMoney");
-        }
         StartCoroutine("WaitToVisibleButtonAds");
     }
     IEnumerator RewAlmaz()
     {
-        // The prize panel opens and the gems are added two seconds after ShowVideo starts this
-        // coroutine.
+        // The prize panel opens and the gems are added two seconds after onVideoFinished starts
+        // this coroutine.
         yield return new WaitForSeconds(2f);
         NagradaVideo.SetActive(true);
         NagradaImage.sprite = AlmazIconNagrada;
@@ -168,7 +157,17 @@ public class AdverticeService : MonoBehaviour, IVideoAdListener
 
     public void onVideoFinished()
     {
-       
+        // Random.Range with int bounds excludes the upper bound, so Nagrada is 0 or 1 with equal
+        // odds.
+        int Nagrada = Random.Range(0, 2);
+        if (Nagrada == 0)
+        {
+            StartCoroutine("RewAlmaz");
+        }
+        if (Nagrada == 1)
+        {
+            StartCoroutine("RewMoney");
+        }
     }
 
     public void onVideoClicked()

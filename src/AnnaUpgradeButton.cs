@@ -80,6 +80,7 @@ public class AnnaUpgradeButton : MonoBehaviour
 			if (double.TryParse (dmg16, out AlmazAndMoney.StartAnnaDamage)) 
 			{
 			}
+			ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier;
 			if (AlmazAndMoney.AnnaLVLForAlmaz == 10 && AlmazAndMoney.LVLAnnaDamage == 10) 
 			{
 				AnnaPlusDPSText.text = "+" + ForBigStartDamage + " DPS   Buff Unlocked";

@@ -69,9 +69,9 @@ public class BobUpgradeButton : MonoBehaviour
             else if (AlmazAndMoney.BobLVLForAlmaz == 10) BobPlusDPSText.text = "+" + ForBigStartDamage + " DPS   Buff Upgrade";
             else BobPlusDPSText.text = "+" + ForBigStartDamage + " DPS";
         }
-        // The bounds are strict, so a value of exactly 1000, 1e6, 1e9, 1e12 or 1e15 matches no
-        // branch and the label keeps its last text.
-        if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) > 1000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000)
+        // Each branch includes its lower bound, so a value of exactly 1000, 1e6, 1e9, 1e12 or 1e15
+        // shows in the branch that it starts.
+        if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) >= 1000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) / Mathf.Pow(10, 3);
             var FormatStartBobDamage = string.Format("{0:0.00}", ForBigStartDamage);
@@ -82,7 +82,7 @@ public class BobUpgradeButton : MonoBehaviour
             else if (AlmazAndMoney.BobLVLForAlmaz == 10) BobPlusDPSText.text = "+" + ForBigStartDamage + "K DPS   Buff Upgrade";
             else BobPlusDPSText.text = "+" + ForBigStartDamage + "K DPS";
         }
-        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) > 1000000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000000)
+        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) >= 1000000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) / Mathf.Pow(10, 6);
             var FormatStartBobDamage = string.Format("{0:0.00}", ForBigStartDamage);
@@ -91,7 +91,7 @@ public class BobUpgradeButton : MonoBehaviour
             else if (AlmazAndMoney.BobLVLForAlmaz == 10) BobPlusDPSText.text = "+" + ForBigStartDamage + "M DPS   Buff Upgrade";
             else BobPlusDPSText.text = "+" + ForBigStartDamage + "M DPS";
         }
-        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) > 1000000000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000000000)
+        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) >= 1000000000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) / Mathf.Pow(10, 9);
             var FormatStartBobDamage = string.Format("{0:0.00}", ForBigStartDamage);
@@ -100,7 +100,7 @@ public class BobUpgradeButton : MonoBehaviour
             else if (AlmazAndMoney.BobLVLForAlmaz == 10) BobPlusDPSText.text = "+" + ForBigStartDamage + "B DPS   Buff Upgrade";
             else BobPlusDPSText.text = "+" + ForBigStartDamage + "B DPS";
         }
-        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) > 1000000000000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000000000000)
+        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) >= 1000000000000 && (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) < 1000000000000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) / 1e12;
             var FormatStartBobDamage = string.Format("{0:0.00}", ForBigStartDamage);
@@ -109,7 +109,7 @@ public class BobUpgradeButton : MonoBehaviour
             else if (AlmazAndMoney.BobLVLForAlmaz == 10) BobPlusDPSText.text = "+" + ForBigStartDamage + "T DPS   Buff Upgrade";
             else BobPlusDPSText.text = "+" + ForBigStartDamage + "T DPS";
         }
-        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) > 1000000000000000)
+        else if ((AlmazAndMoney.StartBobDamage * AlmazAndMoney.DPSMultiplier) >= 1000000000000000)
         {
             // Above 1e15 there are no suffixes; the value keeps its first four digits, so
             // 1.23456e16 becomes 12350000000000000.
@@ -142,35 +142,35 @@ public class BobUpgradeButton : MonoBehaviour
         }
         // Suffix ranges for damage: K from 1e3, M from 1e6, B from 1e9, T from 1e12, each shown
         // with up to two decimals.
-        if (AlmazAndMoney.BobDamage > 1000 && AlmazAndMoney.BobDamage < 1000000)
+        if (AlmazAndMoney.BobDamage >= 1000 && AlmazAndMoney.BobDamage < 1000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / Mathf.Pow(10, 3);
             var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
             double.TryParse(FormatCostUpgrade, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage +"K";
         }
-        else if (AlmazAndMoney.BobDamage > 1000000 && AlmazAndMoney.BobDamage < 1000000000)
+        else if (AlmazAndMoney.BobDamage >= 1000000 && AlmazAndMoney.BobDamage < 1000000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / Mathf.Pow(10, 6);
             var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
             double.TryParse(FormatCostUpgrade, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage + "M";
         }
-        else if (AlmazAndMoney.BobDamage > 1000000000 && AlmazAndMoney.BobDamage < 1000000000000)
+        else if (AlmazAndMoney.BobDamage >= 1000000000 && AlmazAndMoney.BobDamage < 1000000000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / Mathf.Pow(10, 9);
             var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
             double.TryParse(FormatCostUpgrade, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage + "B";
         }
-        else if (AlmazAndMoney.BobDamage > 1000000000000 && AlmazAndMoney.BobDamage < 1000000000000000)
+        else if (AlmazAndMoney.BobDamage >= 1000000000000 && AlmazAndMoney.BobDamage < 1000000000000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / 1e12;
             var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
             double.TryParse(FormatCostUpgrade, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage + "T";
         }
-        else if (AlmazAndMoney.BobDamage > 1000000000000000)
+        else if (AlmazAndMoney.BobDamage >= 1000000000000000)
         {
             // The loop stops at i = 349, above the double range, so any finite value finds its
             // power of ten.

@@ -84,10 +84,10 @@ public class CashController : MonoBehaviour {
 			// The bonus must be read before the check below subtracts it.
 			AlmazAndMoney.SkillPlusChanceCrit = PlayerPrefs.GetInt("PlusChanceCrit");
 			AlmazAndMoney.TimeActivePlusChanceSkill = PlayerPrefs.GetInt("TimeActiveChance");
-			// Subtracts the saved skill bonus only when the chance is above 20, taken as the sign
-			// that the bonus was still applied at save time. Example: saved 30 with bonus 10 loads
-			// as 20.
-			if(AlmazAndMoney.ChanseCriticalClickDamage>20)
+			// Subtracts the saved skill bonus only when the chance is 20 or more, taken as the sign
+			// that the bonus (20 at first) was still applied at save time. Example: saved 30 with
+			// bonus 10 loads as 20.
+			if(AlmazAndMoney.ChanseCriticalClickDamage>=20)
 			{
 				AlmazAndMoney.ChanseCriticalClickDamage-=AlmazAndMoney.SkillPlusChanceCrit;
 			}

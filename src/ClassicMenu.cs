@@ -59,7 +59,7 @@ public class ClassicMenu : MonoBehaviour {
             PlayAndPauseButtonImage.sprite = PlaySprite;
 
 
-            // Restart and exit are only shown on opening; the close branch leaves them active.
+            // Restart and exit are shown while the menu is open; the close branch hides them again.
             RestartButton.SetActive(true);
             ExitToMainMenuButton.SetActive(true);
 
@@ -70,6 +70,8 @@ public class ClassicMenu : MonoBehaviour {
             PlayAndPauseButtonAnim.speed = 1f;
             PlayAndPauseButtonAnim.SetBool("MenuOpen", false);
             PlayAndPauseButtonImage.sprite = PauseSprite;
+            RestartButton.SetActive(false);
+            ExitToMainMenuButton.SetActive(false);
 
         }
     }

@@ -132,7 +132,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал тысяч денег
-            if (f > 1000 && f < 1000000) {
+            if (f >= 1000 && f < 1000000) {
                 // Example: 12345 becomes 12.35 and is shown as "12.35K".
                 ForBigRobbedGold = f / 1000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
@@ -143,7 +143,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллион денег
-            else if (f > 1000000 && f < 1000000000) {
+            else if (f >= 1000000 && f < 1000000000) {
                 ForBigRobbedGold = f / 1000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -152,7 +152,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллиард денег
-            else if (f > 1000000000 && f < 1000000000000) {
+            else if (f >= 1000000000 && f < 1000000000000) {
                 ForBigRobbedGold = f / 1000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -161,7 +161,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Триллиона денег
-            else if (f > 1000000000000 && f < 1000000000000000) {
+            else if (f >= 1000000000000 && f < 1000000000000000) {
                 ForBigRobbedGold = f / 1000000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -170,7 +170,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Квадриллион денег
-            else if (f > 1000000000000000) {
+            else if (f >= 1000000000000000) {
                 // Above the named suffixes, finds the power of ten holding f and keeps three
                 // significant digits. Example: 4.567e17 with i=17 gives 456.7, rounded to 457,
                 // shown as 4.57E+17.
@@ -224,7 +224,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал тысяч денег
-            if (f > 1000 && f < 1000000) {
+            if (f >= 1000 && f < 1000000) {
                 ForBigRobbedGold = f / 1000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -234,7 +234,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллион денег
-            else if (f > 1000000 && f < 1000000000) {
+            else if (f >= 1000000 && f < 1000000000) {
                 ForBigRobbedGold = f / 1000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -243,7 +243,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллиард денег
-            else if (f > 1000000000 && f < 1000000000000) {
+            else if (f >= 1000000000 && f < 1000000000000) {
                 ForBigRobbedGold = f / 1000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -252,7 +252,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Триллиона денег
-            else if (f > 1000000000000 && f < 1000000000000000) {
+            else if (f >= 1000000000000 && f < 1000000000000000) {
                 ForBigRobbedGold = f / 1000000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
@@ -261,7 +261,7 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Квадриллион денег
-            else if (f > 1000000000000000) {
+            else if (f >= 1000000000000000) {
                 for (int i = 15; i < 350; i++) {
                     if (f >= Math.Pow(10, i) && f < Math.Pow(10, i + 1)) {
                         ForBigRobbedGold = f / Math.Pow(10, i - 2);

@@ -138,6 +138,7 @@ public class FullBandController : MonoBehaviour
         if (AlmazAndMoney.LVLTonyDamage > 0)
         {
             TonyBandits.SetActive(true);
+            TonyWindowOpened.SetActive(true);
         }
         // The Miha window has no affordability check. It opens only from Miha's own level.
         if (AlmazAndMoney.LVLMihaDamage > 0)

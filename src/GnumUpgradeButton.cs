@@ -82,9 +82,9 @@ public class GnumUpgradeButton : MonoBehaviour
                 GnumPlusDPSText.text = "+" + ForBigStartDamage + " DPS";
             }
         }
-        // Bands use strict < and >, so a value of exactly 1000, 1000000 and so on matches no band
-        // and the text keeps its previous frame's value.
-        if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier > 1000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000)
+        // Each band includes its lower bound, so a value of exactly 1000, 1000000 and so on shows
+        // in the band that it starts.
+        if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier >= 1000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000)
         {
             // Two decimals after scaling, for example 12345 gives 12.35 and shows "+12.35K DPS".
             ForBigStartDamage = AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier / 1000;
@@ -107,7 +107,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 GnumPlusDPSText.text = "+" + ForBigStartDamage + "K DPS";
             }
         }
-        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier > 1000000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000000)
+        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier >= 1000000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier) / 1000000;
             var result = string.Format("{0:0.00}", ForBigStartDamage);
@@ -129,7 +129,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 GnumPlusDPSText.text = "+" + ForBigStartDamage + "M DPS";
             }
         }
-        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier > 1000000000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000000000)
+        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier >= 1000000000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier) / 1000000000;
             var result = string.Format("{0:0.00}", ForBigStartDamage);
@@ -151,7 +151,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 GnumPlusDPSText.text = "+" + ForBigStartDamage + "B DPS";
             }
         }
-        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier > 1000000000000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000000000000)
+        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier >= 1000000000000 && AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier < 1000000000000000)
         {
             ForBigStartDamage = (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier) / 1000000000000;
             var result = string.Format("{0:0.00}", ForBigStartDamage);
@@ -173,7 +173,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 GnumPlusDPSText.text = "+" + ForBigStartDamage + "T DPS";
             }
         }
-        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier > 1000000000000000)
+        else if (AlmazAndMoney.StartGnumDamage * AlmazAndMoney.DPSMultiplier >= 1000000000000000)
         {
             // Above the T band the value is rounded to three significant digits and shown
             // unscaled. The loop finds k with 10^k <= value < 10^(k+1); k stops below 350 because
@@ -224,7 +224,7 @@ public class GnumUpgradeButton : MonoBehaviour
             }
             GnumDamageText.text = "" + AlmazAndMoney.GnumDamage;
         }
-        if (AlmazAndMoney.GnumDamage > 1000 && AlmazAndMoney.GnumDamage < 1000000)
+        if (AlmazAndMoney.GnumDamage >= 1000 && AlmazAndMoney.GnumDamage < 1000000)
         {
             ForBigDamage = AlmazAndMoney.GnumDamage / 1000;
             var result = string.Format("{0:0.00}", ForBigDamage);
@@ -233,7 +233,7 @@ public class GnumUpgradeButton : MonoBehaviour
             }
             GnumDamageText.text = "" + ForBigDamage + "K";
         }
-        else if (AlmazAndMoney.GnumDamage > 1000000 && AlmazAndMoney.GnumDamage < 1000000000)
+        else if (AlmazAndMoney.GnumDamage >= 1000000 && AlmazAndMoney.GnumDamage < 1000000000)
         {
             ForBigDamage = AlmazAndMoney.GnumDamage / 1000000;
             var result = string.Format("{0:0.00}", ForBigDamage);
@@ -243,7 +243,7 @@ public class GnumUpgradeButton : MonoBehaviour
             }
             GnumDamageText.text = "" + ForBigDamage + "M";
         }
-        else if (AlmazAndMoney.GnumDamage > 1000000000 && AlmazAndMoney.GnumDamage < 1000000000000)
+        else if (AlmazAndMoney.GnumDamage >= 1000000000 && AlmazAndMoney.GnumDamage < 1000000000000)
         {
             ForBigDamage = AlmazAndMoney.GnumDamage / 1000000000;
             var result = string.Format("{0:0.00}", ForBigDamage);
@@ -253,7 +253,7 @@ public class GnumUpgradeButton : MonoBehaviour
             }
             GnumDamageText.text = "" + ForBigDamage + "B";
         }
-        else if (AlmazAndMoney.GnumDamage > 1000000000000 && AlmazAndMoney.GnumDamage < 1000000000000000)
+        else if (AlmazAndMoney.GnumDamage >= 1000000000000 && AlmazAndMoney.GnumDamage < 1000000000000000)
         {
             ForBigDamage = AlmazAndMoney.GnumDamage / 1000000000000;
             var result = string.Format("{0:0.00}", ForBigDamage);
@@ -264,7 +264,7 @@ public class GnumUpgradeButton : MonoBehaviour
             }
             GnumDamageText.text = "" + ForBigDamage + "T";
         }
-        else if (AlmazAndMoney.GnumDamage > 1000000000000000)
+        else if (AlmazAndMoney.GnumDamage >= 1000000000000000)
         {
             for (int k = 15; k < 350; k++)
             {
@@ -301,7 +301,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 CostGnumUpgradeText.text = "" + AlmazAndMoney.CostGnumUpgrade;
             }
 
-            if (AlmazAndMoney.CostGnumUpgrade > 1000 && AlmazAndMoney.CostGnumUpgrade < 1000000)
+            if (AlmazAndMoney.CostGnumUpgrade >= 1000 && AlmazAndMoney.CostGnumUpgrade < 1000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostGnumUpgrade / 1000;
                 var result = string.Format("{0:0.00}", ForBigCostUpgrade);
@@ -310,7 +310,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 }
                 CostGnumUpgradeText.text = "" + ForBigCostUpgrade + "K";
             }
-            else if (AlmazAndMoney.CostGnumUpgrade > 1000000 && AlmazAndMoney.CostGnumUpgrade < 1000000000)
+            else if (AlmazAndMoney.CostGnumUpgrade >= 1000000 && AlmazAndMoney.CostGnumUpgrade < 1000000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostGnumUpgrade / 1000000;
                 var result = string.Format("{0:0.00}", ForBigCostUpgrade);
@@ -319,7 +319,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 }
                 CostGnumUpgradeText.text = "" + ForBigCostUpgrade + "M";
             }
-            else if (AlmazAndMoney.CostGnumUpgrade > 1000000000 && AlmazAndMoney.CostGnumUpgrade < 1000000000000)
+            else if (AlmazAndMoney.CostGnumUpgrade >= 1000000000 && AlmazAndMoney.CostGnumUpgrade < 1000000000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostGnumUpgrade / 1000000000;
                 var result = string.Format("{0:0.00}", ForBigCostUpgrade);
@@ -328,7 +328,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 }
                 CostGnumUpgradeText.text = "" + ForBigCostUpgrade + "B";
             }
-            else if (AlmazAndMoney.CostGnumUpgrade > 1000000000000 && AlmazAndMoney.CostGnumUpgrade < 1000000000000000)
+            else if (AlmazAndMoney.CostGnumUpgrade >= 1000000000000 && AlmazAndMoney.CostGnumUpgrade < 1000000000000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostGnumUpgrade / 1000000000000;
                 var result = string.Format("{0:0.00}", ForBigCostUpgrade);
@@ -337,7 +337,7 @@ public class GnumUpgradeButton : MonoBehaviour
                 }
                 CostGnumUpgradeText.text = "" + ForBigCostUpgrade + "T";
             }
-            else if (AlmazAndMoney.CostGnumUpgrade > 1000000000000000)
+            else if (AlmazAndMoney.CostGnumUpgrade >= 1000000000000000)
             {
                 for (int k = 15; k < 350; k++)
                 {

@@ -69,6 +69,7 @@ public class JonUpgradeButton : MonoBehaviour
 			// parse result is ignored.
 			string roundedText = System.String.Format ("{0:0}", AlmazAndMoney.StartJonDamage);
 			if (double.TryParse (roundedText, out AlmazAndMoney.StartJonDamage)) {}
+			ForBigStartDamage = AlmazAndMoney.StartJonDamage * AlmazAndMoney.DPSMultiplier;
 
 			// Once the gem tier is due, the text shows the skill line instead of the plain coin
 			// gain.
@@ -174,31 +175,31 @@ public class JonUpgradeButton : MonoBehaviour
 		}
 
 		// Same K/M/B/T scaling as the per-level gain, applied to the member's total damage.
-		if (AlmazAndMoney.JonDamage > 1000 && AlmazAndMoney.JonDamage < 1000000) {
+		if (AlmazAndMoney.JonDamage >= 1000 && AlmazAndMoney.JonDamage < 1000000) {
 			ForBigDamage = AlmazAndMoney.JonDamage / 1000;
 			string roundedText = System.String.Format ("{0:0.00}", ForBigDamage);
 			if (double.TryParse (roundedText, out ForBigDamage)) {}
 
 			JonDamageText.text = "" + ForBigDamage + "K";
-		} else if (AlmazAndMoney.JonDamage > 1000000 && AlmazAndMoney.JonDamage < 1000000000) {
+		} else if (AlmazAndMoney.JonDamage >= 1000000 && AlmazAndMoney.JonDamage < 1000000000) {
 			ForBigDamage = AlmazAndMoney.JonDamage / 1000000;
 			string roundedText = System.String.Format ("{0:0.00}", ForBigDamage);
 			if (double.TryParse (roundedText, out ForBigDamage)) {}
 
 			JonDamageText.text = "" + ForBigDamage + "M";
-		} else if (AlmazAndMoney.JonDamage > 1000000000 && AlmazAndMoney.JonDamage < 1000000000000) {
+		} else if (AlmazAndMoney.JonDamage >= 1000000000 && AlmazAndMoney.JonDamage < 1000000000000) {
 			ForBigDamage = AlmazAndMoney.JonDamage / 1000000000;
 			string roundedText = System.String.Format ("{0:0.00}", ForBigDamage);
 			if (double.TryParse (roundedText, out ForBigDamage)) {}
 
 			JonDamageText.text = "" + ForBigDamage + "B";
-		} else if (AlmazAndMoney.JonDamage > 1000000000000 && AlmazAndMoney.JonDamage < 1000000000000000) {
+		} else if (AlmazAndMoney.JonDamage >= 1000000000000 && AlmazAndMoney.JonDamage < 1000000000000000) {
 			ForBigDamage = AlmazAndMoney.JonDamage / 1000000000000;
 			string roundedText = System.String.Format ("{0:0.00}", ForBigDamage);
 			if (double.TryParse (roundedText, out ForBigDamage)) {}
 
 			JonDamageText.text = "" + ForBigDamage + "T";
-		} else if (AlmazAndMoney.JonDamage > 1000000000000000) {
+		} else if (AlmazAndMoney.JonDamage >= 1000000000000000) {
 			for (int i = 15; i < 350; i++) {
 				if (AlmazAndMoney.JonDamage >= System.Math.Pow (10, i) && 
 				    AlmazAndMoney.JonDamage < System.Math.Pow (10, i + 1)) {

@@ -36,9 +36,8 @@ public class LevelButtonController : MonoBehaviour, IPointerClickHandler
         // number below.
         int.TryParse(ButtonNumLevelText.text, out ID);
         int.TryParse(ButtonNumLevelText.text, out curID);
-        // Renaming the found lock makes the next button's Find pick a different, still unrenamed
-        // "ImageLock".
-        LockImage = GameObject.Find("ImageLock");
+        // Each button takes the "ImageLock" among its own children and renames it with its level.
+        LockImage = transform.Find("ImageLock").gameObject;
         LockImage.name = "ImageLock" + curID;
         LockIm = LockImage.GetComponent<Image>();
 
@@ -48,10 +47,6 @@ public class LevelButtonController : MonoBehaviour, IPointerClickHandler
         } else if (AlmazAndMoney.MaxNumLevel > 300 && AlmazAndMoney.MaxNumLevel <= 1300) {
             ID += 300;
         }
-
-        // With integers the upper bound is excluded, so i is 1 to 9; values 6 to 9 clear the
-        // custom sprite.
-        i = UnityEngine.Random.Range(1, 10);
     }
 
     // Update is called once per frame
@@ -138,6 +133,9 @@ public class LevelButtonController : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public IEnumerator NewCustomAccept () {
         WC.CustomSpriteActive = true;
+        // Drawn for each showing. With integers the upper bound is excluded, so i is 1 to 9;
+        // values 6 to 9 clear the custom sprite.
+        i = UnityEngine.Random.Range(1, 10);
 
         yield return new WaitForSeconds(0.2f);
         CurSprite = GameObject.Find("SpawnerCustoms" + AlmazAndMoney.CurWorldNumLevel).GetComponent<SpriteRenderer>();

@@ -495,10 +495,10 @@ public class LockedWagonHealth : MonoBehaviour
 			if (AlmazAndMoney.MoneyCount < 1000.0)
 			{
 					string DELETE = string.Format("{0:0}", AlmazAndMoney.MoneyCount);
-					// Parsing into MoneyCount rounds the stored coin total under 1000 to a whole
-					// number.
-					if (Double.TryParse(DELETE, out AlmazAndMoney.MoneyCount)) {}
-				CoinText.text = string.Empty + AlmazAndMoney.MoneyCount;
+					// Only the shown coin total under 1000 is rounded to a whole number; the stored
+					// total keeps its fraction.
+					if (Double.TryParse(DELETE, out ForBigMoney)) {}
+				CoinText.text = string.Empty + ForBigMoney;
 			}
 			
 			if (AlmazAndMoney.MoneyCount > 1000 && AlmazAndMoney.MoneyCount < 1000000)

@@ -59,6 +59,7 @@ public class MihaUpgradeButton : MonoBehaviour
 		if (AlmazAndMoney.StartMihaDamage * AlmazAndMoney.DPSMultiplier < 1000) {
 			string roundedText = System.String.Format ("{0:0}", AlmazAndMoney.StartMihaDamage);
 			if (double.TryParse (roundedText, out AlmazAndMoney.StartMihaDamage)) {}
+			ForBigStartDamage = AlmazAndMoney.StartMihaDamage * AlmazAndMoney.DPSMultiplier;
 
 			// At level 0 the text offers unlocking the buff. After that it offers an upgrade.
 			if (AlmazAndMoney.LVLMihaDamage == 0) {

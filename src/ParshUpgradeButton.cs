@@ -77,9 +77,9 @@ public class ParshUpgradeButton : MonoBehaviour
                 ParshPlusDPSText.text = "+" + ForBigStartDamage + " DPS";
             }
         }
-        // The bounds are strict, so a value of exactly 1000, 1e6, 1e9, 1e12 or 1e15 matches no
-        // branch and the label keeps its previous text.
-        if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier > 1000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000)
+        // Each branch includes its lower bound, so a value of exactly 1000, 1e6, 1e9, 1e12 or 1e15
+        // shows in the branch that it starts.
+        if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier >= 1000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000)
         {
             // Divides by the suffix size and keeps two decimals. Example: 12345 gives 12.35
             // followed by "K".
@@ -100,7 +100,7 @@ public class ParshUpgradeButton : MonoBehaviour
                 ParshPlusDPSText.text = "+" + ForBigStartDamage +"K DPS";
             }
         }
-        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier > 1000000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000000)
+        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier >= 1000000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000000)
         {
             ForBigStartDamage = AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier / 1000000;
             string number = string.Format("{0:0.00}", ForBigStartDamage);
@@ -119,7 +119,7 @@ public class ParshUpgradeButton : MonoBehaviour
                 ParshPlusDPSText.text = "+" + ForBigStartDamage + "M DPS";
             }
         }
-        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier > 1000000000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000000000)
+        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier >= 1000000000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000000000)
         {
             ForBigStartDamage = AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier / 1000000000;
             string number = string.Format("{0:0.00}", ForBigStartDamage);
@@ -138,7 +138,7 @@ public class ParshUpgradeButton : MonoBehaviour
                 ParshPlusDPSText.text = "+" + ForBigStartDamage + "B DPS";
             }
         }
-        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier > 1000000000000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000000000000)
+        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier >= 1000000000000 && AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier < 1000000000000000)
         {
             ForBigStartDamage = AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier / 1000000000000;
             string number = string.Format("{0:0.00}", ForBigStartDamage);
@@ -157,7 +157,7 @@ public class ParshUpgradeButton : MonoBehaviour
                 ParshPlusDPSText.text = "+" + ForBigStartDamage + "T DPS";
             }
         }
-        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier > 1000000000000000)
+        else if (AlmazAndMoney.StartParshDamage * AlmazAndMoney.DPSMultiplier >= 1000000000000000)
         {
             // Above 1e15 the value is rounded to its three leading digits and printed without a
             // suffix. Example: 4.567e17 with i = 17 divides by 1e15 to give 456.7, rounds to 457,
@@ -206,7 +206,7 @@ public class ParshUpgradeButton : MonoBehaviour
             { }
             ParshDamageText.text = string.Empty + AlmazAndMoney.ParshDamage;
         }
-        if (AlmazAndMoney.ParshDamage > 1000 && AlmazAndMoney.ParshDamage < 1000000)
+        if (AlmazAndMoney.ParshDamage >= 1000 && AlmazAndMoney.ParshDamage < 1000000)
         {
             ForBigDamage = AlmazAndMoney.ParshDamage / 1000;
             string number = string.Format("{0:0.00}", ForBigDamage);
@@ -214,7 +214,7 @@ public class ParshUpgradeButton : MonoBehaviour
             { }
             ParshDamageText.text = string.Empty + ForBigDamage+"K";
         }
-        else if (AlmazAndMoney.ParshDamage > 1000000 && AlmazAndMoney.ParshDamage < 1000000000)
+        else if (AlmazAndMoney.ParshDamage >= 1000000 && AlmazAndMoney.ParshDamage < 1000000000)
         {
             ForBigDamage = AlmazAndMoney.ParshDamage / 1000000;
             string number = string.Format("{0:0.00}", ForBigDamage);
@@ -222,7 +222,7 @@ public class ParshUpgradeButton : MonoBehaviour
             { }
             ParshDamageText.text = string.Empty + ForBigDamage + "M";
         }
-        else if (AlmazAndMoney.ParshDamage > 1000000000 && AlmazAndMoney.ParshDamage < 1000000000000)
+        else if (AlmazAndMoney.ParshDamage >= 1000000000 && AlmazAndMoney.ParshDamage < 1000000000000)
         {
             ForBigDamage = AlmazAndMoney.ParshDamage / 1000000000;
             string number = string.Format("{0:0.00}", ForBigDamage);
@@ -230,7 +230,7 @@ public class ParshUpgradeButton : MonoBehaviour
             { }
             ParshDamageText.text = string.Empty + ForBigDamage + "B";
         }
-        else if (AlmazAndMoney.ParshDamage > 1000000000000 && AlmazAndMoney.ParshDamage < 1000000000000000)
+        else if (AlmazAndMoney.ParshDamage >= 1000000000000 && AlmazAndMoney.ParshDamage < 1000000000000000)
         {
             ForBigDamage = AlmazAndMoney.ParshDamage / 1000000000000;
             string number = string.Format("{0:0.00}", ForBigDamage);
@@ -238,7 +238,7 @@ public class ParshUpgradeButton : MonoBehaviour
             { }
             ParshDamageText.text = string.Empty + ForBigDamage + "T";
         }
-        else if (AlmazAndMoney.ParshDamage > 1000000000000000)
+        else if (AlmazAndMoney.ParshDamage >= 1000000000000000)
         {
             for (int i = 15; i < 350; i++)
             {

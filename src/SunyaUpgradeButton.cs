@@ -97,9 +97,9 @@ public class SunyaUpgradeButton : MonoBehaviour
             SunyaDamageText.text = string.Empty + AlmazAndMoney.SunyaDamage;
         }
 
-        // The K/M/B/T branches use strict bounds. A value of exactly 1000, 1e6, 1e9, 1e12 or 1e15
-        // matches no branch, and the text keeps whatever it showed before.
-        if (AlmazAndMoney.SunyaDamage > 1000 && AlmazAndMoney.SunyaDamage < 1000000)
+        // Each K/M/B/T branch includes its lower bound, so a value of exactly 1000, 1e6, 1e9, 1e12
+        // or 1e15 shows in the branch that it starts.
+        if (AlmazAndMoney.SunyaDamage >= 1000 && AlmazAndMoney.SunyaDamage < 1000000)
         {
             // For example, 45678 becomes 45.678, is formatted as "45.68", and is parsed back so
             // the text reads "45.68K". Formatting and parsing both use the current culture.
@@ -114,7 +114,7 @@ public class SunyaUpgradeButton : MonoBehaviour
             SunyaDamageText.text = string.Empty + ForBigDamage + "K";
         }
 
-        else if (AlmazAndMoney.SunyaDamage > 1000000 && AlmazAndMoney.SunyaDamage < 1000000000)
+        else if (AlmazAndMoney.SunyaDamage >= 1000000 && AlmazAndMoney.SunyaDamage < 1000000000)
         {
             ForBigDamage = AlmazAndMoney.SunyaDamage / 1000000;
             string values = string.Format("{0:0.00}", ForBigDamage);
@@ -126,7 +126,7 @@ public class SunyaUpgradeButton : MonoBehaviour
             SunyaDamageText.text = string.Empty + ForBigDamage + "M";
         }
 
-        else if (AlmazAndMoney.SunyaDamage > 1000000000 && AlmazAndMoney.SunyaDamage < 1000000000000)
+        else if (AlmazAndMoney.SunyaDamage >= 1000000000 && AlmazAndMoney.SunyaDamage < 1000000000000)
         {
             ForBigDamage = AlmazAndMoney.SunyaDamage / 1000000000;
             string values = string.Format("{0:0.00}", ForBigDamage);
@@ -138,7 +138,7 @@ public class SunyaUpgradeButton : MonoBehaviour
             SunyaDamageText.text = string.Empty + ForBigDamage + "B";
         }
 
-        else if (AlmazAndMoney.SunyaDamage > 1000000000000 && AlmazAndMoney.SunyaDamage < 1000000000000000)
+        else if (AlmazAndMoney.SunyaDamage >= 1000000000000 && AlmazAndMoney.SunyaDamage < 1000000000000000)
         {
             ForBigDamage = AlmazAndMoney.SunyaDamage / 1000000000000;
             string values = string.Format("{0:0.00}", ForBigDamage);
@@ -149,7 +149,7 @@ public class SunyaUpgradeButton : MonoBehaviour
             }
             SunyaDamageText.text = string.Empty + ForBigDamage + "T";
         }
-        else if (AlmazAndMoney.SunyaDamage > 1000000000000000)
+        else if (AlmazAndMoney.SunyaDamage >= 1000000000000000)
         {
             // Above 1e15 the value keeps three significant digits and is shown in full. For
             // example, 4.567e17 has i = 17, so it is divided by 1e15 to give 456.7, rounded to

@@ -22,7 +22,7 @@ public class Timer : MonoBehaviour {
 	/// <summary>
 	/// time drops by 1 every 2 seconds, so 20 gives about 40 seconds per wave.
 	/// </summary>
-	private void OnGUI(){
+	private void Update(){
 		if (StartTimer == true) {
 			subtime += Time.deltaTime;
 			if (subtime >= 2f) {
@@ -46,7 +46,7 @@ public class Timer : MonoBehaviour {
 							}
 					}
 
-					// This branch runs on each GUI event until NextLevel sets StartTimer false,
+					// This branch runs on each frame until NextLevel sets StartTimer false,
 					// which happens before its first yield.
 					StartCoroutine (NextLevel ());
 			}

@@ -177,8 +177,9 @@ public class WagonController : MonoBehaviour {
 		if ((LevelNext) && (!LockNextLevel)) {
 			OpenNewLevel ();
 		}
-		// Complete forces a move up even while LockTravelHigh is set.
-		if ((ToHigherLevel&&!LockTravelHigh) || Complete) {
+		// Complete forces one move up even while LockTravelHigh is set: once the locomotive is the
+		// back wagon it does not move again.
+		if ((ToHigherLevel&&!LockTravelHigh) || (Complete && BackWagon != CurWagon)) {
 			TravelToHigherLevel();
 		}
 		if ((ToLowerLevel)&&!LockTravelLow) {

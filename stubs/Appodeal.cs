@@ -1,7 +1,7 @@
 // Stand-in for the ad service SDK (AppodealAds.Unity.Api.Appodeal and
 // AppodealAds.Unity.Common.IVideoAdListener), which can't be had here. No network: once
 // initialized for a type an ad of that type is loaded; showing it writes that it was shown to
-// standard error, tells the video listener, and loads the next one.
+// standard error, tells the video listener (finished unless Skip is set), and loads the next one.
 using System.Collections.Generic;
 using AppodealAds.Unity.Common;
 
@@ -28,6 +28,9 @@ namespace AppodealAds.Unity.Api
         // What the host prints: every ad type shown so far, in order.
         public static readonly List<int> Shown = new List<int>();
 
+        // While set, the player skips each video: it is shown and closed but never finished.
+        public static bool Skip;
+
         public static void disableLocationPermissionCheck() { }
 
         public static void initialize(string appKey, int adTypes) { loaded.Add(adTypes); }
@@ -45,7 +48,7 @@ namespace AppodealAds.Unity.Api
             if (videoListener != null)
             {
                 videoListener.onVideoShown();
-                videoListener.onVideoFinished();
+                if (!Skip) videoListener.onVideoFinished();
                 videoListener.onVideoClosed();
             }
             loaded.Add(adType);
@@ -56,6 +59,7 @@ namespace AppodealAds.Unity.Api
         {
             loaded.Clear();
             Shown.Clear();
+            Skip = false;
             videoListener = null;
         }
     }

@@ -179,6 +179,8 @@ public class ClassicTests
         Assert.False(Play.All<DestroyWhenClick>()[0].GetComponent<Animator>().enabled);
         play.Run("tap PlayAndPauseButton", "wait 0.04");
         Assert.Equal(1f, Time.timeScale);
+        Assert.Null(Play.Find("ExitToMainMenuButton"));
+        Assert.Null(Play.Find("RestartClassicButton"));
         Assert.True(Play.All<DestroyWhenClick>()[0].GetComponent<Animator>().enabled);
 
         GameObject camera = Play.Find("Main Camera");

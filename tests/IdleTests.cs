@@ -97,6 +97,11 @@ public class IdleTests
         AlmazAndMoney.AlmazCount = 7;
         play.Run("wait 0.02");
         Assert.Equal(new[] { "12.35K", "7", "1/sec" }, new[] { Mesh("Coin1"), Mesh("Almaz1"), Mesh("Money1") });
+
+        AlmazAndMoney.MoneyCount = 12.4;
+        play.Run("wait 0.02");
+        Assert.Equal("12", Mesh("Coin1"));
+        Assert.Equal(0.4, AlmazAndMoney.MoneyCount % 1, 6);
     }
 
     [Fact]
@@ -166,10 +171,7 @@ public class IdleTests
         Assert.Equal(5f, AlmazAndMoney.DPSMultiplier);
         play.Run("wait 3");
         Assert.NotNull(Play.Find("REWARD_PREFAB"));
-        // While Complete holds, WagonController moves up every frame, and once BackWagonDestroyer
-        // has removed the locomotive those moves throw, as they would in Unity; the load goes on.
         play.WaitFor(() => Engine.LoadedScene == 0, 7f);
-        Engine.Errors.Clear();
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(51, PlayerPrefs.GetInt("MaxNumLVL"));
         play.Run("wait 0.1");
@@ -281,6 +283,11 @@ public class IdleTests
         play.Run("wait 0.02");
         Assert.NotNull(Play.Find("50PercentCritChance"));
 
+        Assert.Null(Play.Find("MihaClickUpgrade"));
+        AlmazAndMoney.LVLTonyDamage = 1;
+        play.Run("wait 0.02");
+        Assert.NotNull(Play.Find("MihaClickUpgrade"));
+
         play.Run("tap BandButton", "wait 0.02");
         Assert.True(Play.Bool("BandButton", "Open"));
         Assert.True(Play.Bool("BandUpgradeWindow", "OpenWindow"));
@@ -344,6 +351,20 @@ public class IdleTests
     }
 
     [Fact]
+    public void ACritSkillLeftWhileActiveIsTakenOffAtTheNextLoad()
+    {
+        Play play = EnterIdle(() =>
+        {
+            AlmazAndMoney.LVLSunyaDamage = 11;
+            AlmazAndMoney.SkillPlusChanceCrit = 20;
+            AlmazAndMoney.TimeActivePlusChanceSkill = 20;
+        });
+        play.Run("tap 50PercentCritChance", "wait 0.02", "tap ExitButton", "wait 2");
+        Assert.Equal(0, Engine.LoadedScene);
+        Assert.Equal(0, AlmazAndMoney.ChanseCriticalClickDamage);
+    }
+
+    [Fact]
     public void RewardedVideoPaysTwoSecondsLaterAndItsButtonRestsFourMinutes()
     {
         Play play = EnterIdle();
@@ -367,6 +388,15 @@ public class IdleTests
         Assert.Null(Play.Find("VIDEOADS"));
         play.Run("wait 1");
         Assert.NotNull(Play.Find("VIDEOADS"));
+
+        Appodeal.Skip = true;
+        gems = AlmazAndMoney.AlmazCount;
+        money = AlmazAndMoney.MoneyCount;
+        play.Run("tap VIDEOADS", "wait 0.02", "tap WatchVideoButton", "wait 2.1");
+        Assert.Equal(new[] { 2, 2 }, Appodeal.Shown);
+        Assert.Null(Play.Find("NagradaVideo"));
+        Assert.Equal(gems, AlmazAndMoney.AlmazCount);
+        Assert.Equal(money, AlmazAndMoney.MoneyCount);
     }
 
     [Fact]
