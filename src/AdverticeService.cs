@@ -15,7 +15,7 @@ public class AdverticeService : MonoBehaviour, IVideoAdListener
     public Sprite CoinIconNagrada;
     Image NagradaImage;
     Text NagradaText;
-    double ForBigDamage;
+    double ForBigMoney;
     void Start()
     {
         string appKey = "YOUR_APPODEAL_APP_KEY";
@@ -89,42 +89,38 @@ public class AdverticeService : MonoBehaviour, IVideoAdListener
         {
             // Formatting to two decimals and parsing back rounds the value; e.g. MoneyToWagon 7
             // gives 4200 / 1000 = 4.20, parsed as 4.2 and shown as "4.2K".
-            ForBigDamage = AlmazAndMoney.MoneyToWagon * 600 / 1000f;
-            string damageFormatted = $"{ForBigDamage:0.00}";
-            if (double.TryParse(damageFormatted, out ForBigDamage))
-                ;
-            NagradaText.text = "" + ForBigDamage + "K";
+            ForBigMoney = AlmazAndMoney.MoneyToWagon * 600 / 1000f;
+            string moneyFormatted = $"{ForBigMoney:0.00}";
+            double.TryParse(moneyFormatted, out ForBigMoney);
+            NagradaText.text = "" + ForBigMoney + "K";
         }
         else if (AlmazAndMoney.MoneyToWagon * 600d > 1000000 && AlmazAndMoney.MoneyToWagon * 600 < 1000000000)
         {
-            ForBigDamage = AlmazAndMoney.MoneyToWagon * 600 / 1000000;
-            string damageFormatted = $"{ForBigDamage:0.00}";
-            if (double.TryParse(damageFormatted, out ForBigDamage))
-                ;
-            NagradaText.text = "" + ForBigDamage + "M";
+            ForBigMoney = AlmazAndMoney.MoneyToWagon * 600 / 1000000;
+            string moneyFormatted = $"{ForBigMoney:0.00}";
+            double.TryParse(moneyFormatted, out ForBigMoney);
+            NagradaText.text = "" + ForBigMoney + "M";
         }
         else if (AlmazAndMoney.MoneyToWagon * 600d > 1000000000 && AlmazAndMoney.MoneyToWagon * 600 < 1000000000000)
         {
-            ForBigDamage = AlmazAndMoney.MoneyToWagon * 600 / 1000000000;
-            string damageFormatted = $"{ForBigDamage:0.00}";
-            if (double.TryParse(damageFormatted, out ForBigDamage))
-                ;
-            NagradaText.text = "" + ForBigDamage + "B";
+            ForBigMoney = AlmazAndMoney.MoneyToWagon * 600 / 1000000000;
+            string moneyFormatted = $"{ForBigMoney:0.00}";
+            double.TryParse(moneyFormatted, out ForBigMoney);
+            NagradaText.text = "" + ForBigMoney + "B";
         }
         else if (AlmazAndMoney.MoneyToWagon * 600d > 1000000000000 && AlmazAndMoney.MoneyToWagon * 600 < 1000000000000000)
         {
-            ForBigDamage = AlmazAndMoney.MoneyToWagon * 600 / 1000000000000;
-            string damageFormatted = $"{ForBigDamage:0.00}";
-            if (double.TryParse(damageFormatted, out ForBigDamage))
-                ;
-            NagradaText.text = "" + ForBigDamage + "T";
+            ForBigMoney = AlmazAndMoney.MoneyToWagon * 600 / 1000000000000;
+            string moneyFormatted = $"{ForBigMoney:0.00}";
+            double.TryParse(moneyFormatted, out ForBigMoney);
+            NagradaText.text = "" + ForBigMoney + "T";
         }
         else if (AlmazAndMoney.MoneyToWagon * 600 > 1000000000000000)
         {
             // For 10^15 and up, finds i with 10^i <= x < 10^(i+1), rounds x to its top three
             // digits and scales back; e.g. 4.567e16 / 1e14 = 456.7, rounds to 457, giving 4.57e16.
-            for (int i = 15; i < 350; i++) { if (AlmazAndMoney.MoneyToWagon * 600 >= System.Math.Pow(10, i) && AlmazAndMoney.MoneyToWagon * 600 < System.Math.Pow(10, i + 1)) { ForBigDamage = AlmazAndMoney.MoneyToWagon * 600 / System.Math.Pow(10, i - 2); string damageFormatted = $"{ForBigDamage:0}"; if (double.TryParse(damageFormatted, out ForBigDamage)) ; ForBigDamage *= System.Math.Pow(10, i - 2); break; } }
-            NagradaText.text = "" + ForBigDamage;
+            for (int i = 15; i < 350; i++) { if (AlmazAndMoney.MoneyToWagon * 600 >= System.Math.Pow(10, i) && AlmazAndMoney.MoneyToWagon * 600 < System.Math.Pow(10, i + 1)) { ForBigMoney = AlmazAndMoney.MoneyToWagon * 600 / System.Math.Pow(10, i - 2); string moneyFormatted = $"{ForBigMoney:0}"; double.TryParse(moneyFormatted, out ForBigMoney); ForBigMoney *= System.Math.Pow(10, i - 2); break; } }
+            NagradaText.text = "" + ForBigMoney;
         }
         AlmazAndMoney.MoneyCount += AlmazAndMoney.MoneyToWagon * 600d;
     }

@@ -76,8 +76,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		{
 			// Rounding to whole units is written back into StartAnnaDamage itself, so the stored
 			// base loses its fraction, not only the label.
-			string dmg16 = string.Format ("{0:0}", AlmazAndMoney.StartAnnaDamage);
-			if (double.TryParse (dmg16, out AlmazAndMoney.StartAnnaDamage)) 
+			string roundedText = string.Format ("{0:0}", AlmazAndMoney.StartAnnaDamage);
+			if (double.TryParse (roundedText, out AlmazAndMoney.StartAnnaDamage)) 
 			{
 			}
 			ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier;
@@ -102,8 +102,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 			// Example: base 2500 with multiplier 1 gives 2.5, formatted "2.50", parsed back to
 			// 2.5, shown as "+2.5K DPS".
 			ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier / 1000;
-			string dmg16 = string.Format ("{0:0.00}", ForBigStartDamage);
-			if (double.TryParse (dmg16, out ForBigStartDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigStartDamage);
+			if (double.TryParse (roundedText, out ForBigStartDamage)) 
 			{
 			}
 			if (AlmazAndMoney.AnnaLVLForAlmaz == 10 && AlmazAndMoney.LVLAnnaDamage == 10) 
@@ -122,8 +122,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		else if (AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier > 1e+6 && AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier < 1e+9) 
 		{
 			ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier / 1e+6;
-			string dmg16 = string.Format ("{0:0.00}", ForBigStartDamage);
-			if (double.TryParse (dmg16, out ForBigStartDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigStartDamage);
+			if (double.TryParse (roundedText, out ForBigStartDamage)) 
 			{
 			}
 			if (AlmazAndMoney.AnnaLVLForAlmaz == 10 && AlmazAndMoney.LVLAnnaDamage == 10) 
@@ -142,8 +142,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		else if (AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier > 1e+9 && AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier < 1e+12) 
 		{
 			ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier / 1e+9;
-			string dmg16 = string.Format ("{0:0.00}", ForBigStartDamage);
-			if (double.TryParse (dmg16, out ForBigStartDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigStartDamage);
+			if (double.TryParse (roundedText, out ForBigStartDamage)) 
 			{
 			}
 			if (AlmazAndMoney.AnnaLVLForAlmaz == 10 && AlmazAndMoney.LVLAnnaDamage == 10) 
@@ -162,8 +162,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		else if (AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier > 1e+12 && AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier < 1e+15) 
 		{
 			ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier / 1e+12;
-			string dmg16 = string.Format ("{0:0.00}", ForBigStartDamage);
-			if (double.TryParse (dmg16, out ForBigStartDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigStartDamage);
+			if (double.TryParse (roundedText, out ForBigStartDamage)) 
 			{
 			}
 			if (AlmazAndMoney.AnnaLVLForAlmaz == 10 && AlmazAndMoney.LVLAnnaDamage == 10) 
@@ -191,8 +191,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 					// Example: 4.567e16 gives i = 16, 4.567e16 / 1e14 = 456.7, rounded to 457,
 					// then scaled back to 4.57e16 and printed in exponent form without a suffix.
 					ForBigStartDamage = AlmazAndMoney.StartAnnaDamage * AlmazAndMoney.DPSMultiplier / (System.Math.Pow (10, (i - 2)));
-					string dmg16 = string.Format ("{0:0}", ForBigStartDamage);
-					if (double.TryParse (dmg16, out ForBigStartDamage)) 
+					string roundedText = string.Format ("{0:0}", ForBigStartDamage);
+					if (double.TryParse (roundedText, out ForBigStartDamage)) 
 					{
 					}
 					ForBigStartDamage = ForBigStartDamage * (System.Math.Pow (10, (i - 2)));
@@ -217,8 +217,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		if (AlmazAndMoney.AnnaDamage < 1000) 
 		{
 			// Rounding is stored back into AnnaDamage; Update overwrites it next frame anyway.
-			string dmg16 = string.Format ("{0:0}", AlmazAndMoney.AnnaDamage);
-			if (double.TryParse (dmg16, out AlmazAndMoney.AnnaDamage)) 
+			string roundedText = string.Format ("{0:0}", AlmazAndMoney.AnnaDamage);
+			if (double.TryParse (roundedText, out AlmazAndMoney.AnnaDamage)) 
 			{
 			}
 			AnnaDamageText.text = "" + AlmazAndMoney.AnnaDamage;
@@ -227,8 +227,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		if (AlmazAndMoney.AnnaDamage > 1000 && AlmazAndMoney.AnnaDamage < 1e+6) 
 		{
 			ForBigDamage = AlmazAndMoney.AnnaDamage / 1000;
-			string dmg16 = string.Format ("{0:0.00}", ForBigDamage);
-			if (double.TryParse (dmg16, out ForBigDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigDamage);
+			if (double.TryParse (roundedText, out ForBigDamage)) 
 			{
 			}
 			AnnaDamageText.text = "" + ForBigDamage + "K";
@@ -236,8 +236,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		else if (AlmazAndMoney.AnnaDamage > 1e+6 && AlmazAndMoney.AnnaDamage < 1e+9) 
 		{
 			ForBigDamage = AlmazAndMoney.AnnaDamage / 1e+6;
-			string dmg16 = string.Format ("{0:0.00}", ForBigDamage);
-			if (double.TryParse (dmg16, out ForBigDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigDamage);
+			if (double.TryParse (roundedText, out ForBigDamage)) 
 			{
 			}
 			AnnaDamageText.text = "" + ForBigDamage + "M";
@@ -245,8 +245,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		else if (AlmazAndMoney.AnnaDamage > 1e+9 && AlmazAndMoney.AnnaDamage < 1e+12) 
 		{
 			ForBigDamage = AlmazAndMoney.AnnaDamage / 1e+9;
-			string dmg16 = string.Format ("{0:0.00}", ForBigDamage);
-			if (double.TryParse (dmg16, out ForBigDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigDamage);
+			if (double.TryParse (roundedText, out ForBigDamage)) 
 			{
 			}
 			AnnaDamageText.text = "" + ForBigDamage + "B";
@@ -254,8 +254,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 		else if (AlmazAndMoney.AnnaDamage > 1e+12 && AlmazAndMoney.AnnaDamage < 1e+15) 
 		{
 			ForBigDamage = AlmazAndMoney.AnnaDamage / 1e+12;
-			string dmg16 = string.Format ("{0:0.00}", ForBigDamage);
-			if (double.TryParse (dmg16, out ForBigDamage)) 
+			string roundedText = string.Format ("{0:0.00}", ForBigDamage);
+			if (double.TryParse (roundedText, out ForBigDamage)) 
 			{
 			}
 			AnnaDamageText.text = "" + ForBigDamage + "T";
@@ -267,8 +267,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 				if ((AlmazAndMoney.AnnaDamage >= (System.Math.Pow (10, i))) && (AlmazAndMoney.AnnaDamage < (System.Math.Pow (10, (i + 1))))) 
 				{
 					ForBigDamage = AlmazAndMoney.AnnaDamage / (System.Math.Pow (10, (i - 2)));
-					string dmg16 = string.Format ("{0:0}", ForBigDamage);
-					if (double.TryParse (dmg16, out ForBigDamage)) 
+					string roundedText = string.Format ("{0:0}", ForBigDamage);
+					if (double.TryParse (roundedText, out ForBigDamage)) 
 					{
 					}
 					ForBigDamage = ForBigDamage * (System.Math.Pow (10, (i - 2)));
@@ -286,8 +286,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 			{
 				// Rounding the coin cost in place means the value charged and multiplied in
 				// BuyUpgrade is the whole-number one once it is below 1000.
-				string ds = string.Format ("{0:0}", AlmazAndMoney.CostAnnaUpgrade);
-				if (double.TryParse (ds, out AlmazAndMoney.CostAnnaUpgrade)) 
+				string roundedText = string.Format ("{0:0}", AlmazAndMoney.CostAnnaUpgrade);
+				if (double.TryParse (roundedText, out AlmazAndMoney.CostAnnaUpgrade)) 
 				{
 				}
 				CostAnnaUpgradeText.text = "" + AlmazAndMoney.CostAnnaUpgrade;
@@ -296,8 +296,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 			if (AlmazAndMoney.CostAnnaUpgrade > 1000 && AlmazAndMoney.CostAnnaUpgrade < 1e+6) 
 			{
 				ForBigCostUpgrade = AlmazAndMoney.CostAnnaUpgrade / 1000;
-				string ds = string.Format ("{0:0.00}", ForBigCostUpgrade);
-				if (double.TryParse (ds, out ForBigCostUpgrade)) 
+				string roundedText = string.Format ("{0:0.00}", ForBigCostUpgrade);
+				if (double.TryParse (roundedText, out ForBigCostUpgrade)) 
 				{
 				}
 				CostAnnaUpgradeText.text = "" + ForBigCostUpgrade + "K";
@@ -305,8 +305,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 			else if (AlmazAndMoney.CostAnnaUpgrade > 1e+6 && AlmazAndMoney.CostAnnaUpgrade < 1e+9) 
 			{
 				ForBigCostUpgrade = AlmazAndMoney.CostAnnaUpgrade / 1e+6;
-				string ds = string.Format ("{0:0.00}", ForBigCostUpgrade);
-				if (double.TryParse (ds, out ForBigCostUpgrade)) 
+				string roundedText = string.Format ("{0:0.00}", ForBigCostUpgrade);
+				if (double.TryParse (roundedText, out ForBigCostUpgrade)) 
 				{
 				}
 				CostAnnaUpgradeText.text = "" + ForBigCostUpgrade + "M";
@@ -314,8 +314,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 			else if (AlmazAndMoney.CostAnnaUpgrade > 1e+9 && AlmazAndMoney.CostAnnaUpgrade < 1e+12) 
 			{
 				ForBigCostUpgrade = AlmazAndMoney.CostAnnaUpgrade / 1e+9;
-				string ds = string.Format ("{0:0.00}", ForBigCostUpgrade);
-				if (double.TryParse (ds, out ForBigCostUpgrade)) 
+				string roundedText = string.Format ("{0:0.00}", ForBigCostUpgrade);
+				if (double.TryParse (roundedText, out ForBigCostUpgrade)) 
 				{
 				}
 				CostAnnaUpgradeText.text = "" + ForBigCostUpgrade + "B";
@@ -323,8 +323,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 			else if (AlmazAndMoney.CostAnnaUpgrade > 1e+12 && AlmazAndMoney.CostAnnaUpgrade < 1e+15) 
 			{
 				ForBigCostUpgrade = AlmazAndMoney.CostAnnaUpgrade / 1e+12;
-				string ds = string.Format ("{0:0.00}", ForBigCostUpgrade);
-				if (double.TryParse (ds, out ForBigCostUpgrade)) 
+				string roundedText = string.Format ("{0:0.00}", ForBigCostUpgrade);
+				if (double.TryParse (roundedText, out ForBigCostUpgrade)) 
 				{
 				}
 				CostAnnaUpgradeText.text = "" + ForBigCostUpgrade + "T";
@@ -336,8 +336,8 @@ public class AnnaUpgradeButton : MonoBehaviour
 					if ((AlmazAndMoney.CostAnnaUpgrade >= (System.Math.Pow (10, i))) && (AlmazAndMoney.CostAnnaUpgrade < (System.Math.Pow (10, (i + 1))))) 
 					{
 						ForBigCostUpgrade = AlmazAndMoney.CostAnnaUpgrade / (System.Math.Pow (10, (i - 2)));
-						string ds = string.Format ("{0:0}", ForBigCostUpgrade);
-						if (double.TryParse (ds, out ForBigCostUpgrade)) 
+						string roundedText = string.Format ("{0:0}", ForBigCostUpgrade);
+						if (double.TryParse (roundedText, out ForBigCostUpgrade)) 
 						{
 						}
 						ForBigCostUpgrade = ForBigCostUpgrade * (System.Math.Pow (10, (i - 2)));

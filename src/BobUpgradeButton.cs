@@ -136,8 +136,8 @@ public class BobUpgradeButton : MonoBehaviour
         // next frame recomputes it.
         if (AlmazAndMoney.BobDamage < 1000)
         {
-            var FormatCostUpgrade = string.Format("{0:0}", AlmazAndMoney.BobDamage);
-            double.TryParse(FormatCostUpgrade, out AlmazAndMoney.BobDamage);
+            var FormatBobDamage = string.Format("{0:0}", AlmazAndMoney.BobDamage);
+            double.TryParse(FormatBobDamage, out AlmazAndMoney.BobDamage);
             BobDamageText.text = string.Empty + AlmazAndMoney.BobDamage;
         }
         // Suffix ranges for damage: K from 1e3, M from 1e6, B from 1e9, T from 1e12, each shown
@@ -145,29 +145,29 @@ public class BobUpgradeButton : MonoBehaviour
         if (AlmazAndMoney.BobDamage >= 1000 && AlmazAndMoney.BobDamage < 1000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / Mathf.Pow(10, 3);
-            var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
-            double.TryParse(FormatCostUpgrade, out ForBigDamage);
+            var FormatBobDamage = string.Format("{0:0.00}", ForBigDamage);
+            double.TryParse(FormatBobDamage, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage +"K";
         }
         else if (AlmazAndMoney.BobDamage >= 1000000 && AlmazAndMoney.BobDamage < 1000000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / Mathf.Pow(10, 6);
-            var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
-            double.TryParse(FormatCostUpgrade, out ForBigDamage);
+            var FormatBobDamage = string.Format("{0:0.00}", ForBigDamage);
+            double.TryParse(FormatBobDamage, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage + "M";
         }
         else if (AlmazAndMoney.BobDamage >= 1000000000 && AlmazAndMoney.BobDamage < 1000000000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / Mathf.Pow(10, 9);
-            var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
-            double.TryParse(FormatCostUpgrade, out ForBigDamage);
+            var FormatBobDamage = string.Format("{0:0.00}", ForBigDamage);
+            double.TryParse(FormatBobDamage, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage + "B";
         }
         else if (AlmazAndMoney.BobDamage >= 1000000000000 && AlmazAndMoney.BobDamage < 1000000000000000)
         {
             ForBigDamage = AlmazAndMoney.BobDamage / 1e12;
-            var FormatCostUpgrade = string.Format("{0:0.00}", ForBigDamage);
-            double.TryParse(FormatCostUpgrade, out ForBigDamage);
+            var FormatBobDamage = string.Format("{0:0.00}", ForBigDamage);
+            double.TryParse(FormatBobDamage, out ForBigDamage);
             BobDamageText.text = string.Empty + ForBigDamage + "T";
         }
         else if (AlmazAndMoney.BobDamage >= 1000000000000000)
@@ -179,8 +179,8 @@ public class BobUpgradeButton : MonoBehaviour
                 if (AlmazAndMoney.BobDamage >= System.Math.Pow(10, i) && AlmazAndMoney.BobDamage < System.Math.Pow(10, i + 1))
                 {
                     ForBigDamage = AlmazAndMoney.BobDamage / System.Math.Pow(10, i - 2); //means 1abc
-                    var FormatCostUpgrade = string.Format("{0:0}", ForBigDamage); //integer 1abc
-                    double.TryParse(FormatCostUpgrade, out ForBigDamage);
+                    var FormatBobDamage = string.Format("{0:0}", ForBigDamage); //integer 1abc
+                    double.TryParse(FormatBobDamage, out ForBigDamage);
                     ForBigDamage = ForBigDamage * System.Math.Pow(10, i - 2); //Should be 1abc000...
                     break;
                 }

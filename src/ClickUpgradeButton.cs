@@ -70,8 +70,8 @@ public class ClickUpgradeButton : MonoBehaviour
         // not just the label.
         if (AlmazAndMoney.ClickDamage < 1000)
         {
-            string str8 = string.Format("{0:0}", AlmazAndMoney.ClickDamage);
-            if (double.TryParse(str8, out AlmazAndMoney.ClickDamage)) { }
+            string roundedText = string.Format("{0:0}", AlmazAndMoney.ClickDamage);
+            if (double.TryParse(roundedText, out AlmazAndMoney.ClickDamage)) { }
             ClickDamageText.text = string.Empty + AlmazAndMoney.ClickDamage;
         }
         // The bounds are strict, so a value of exactly 1000, 1000000 and so on matches no branch
@@ -81,29 +81,29 @@ public class ClickUpgradeButton : MonoBehaviour
             // Scales into thousands with two decimals. For example, 12345 becomes "12.35K". The
             // same pattern is used for M, B and T.
             ForBigDamage = AlmazAndMoney.ClickDamage / 1000;
-            string str8 = string.Format("{0:0.00}", ForBigDamage);
-            if (double.TryParse(str8, out ForBigDamage)) { }
+            string roundedText = string.Format("{0:0.00}", ForBigDamage);
+            if (double.TryParse(roundedText, out ForBigDamage)) { }
             ClickDamageText.text = string.Empty + ForBigDamage + "K";
         }
         else if (AlmazAndMoney.ClickDamage > 1000000 && AlmazAndMoney.ClickDamage < 1000000000)
         {
             ForBigDamage = AlmazAndMoney.ClickDamage / 1000000;
-            string str9 = string.Format("{0:0.00}", ForBigDamage);
-            if (double.TryParse(str9, out ForBigDamage)) { }
+            string roundedText = string.Format("{0:0.00}", ForBigDamage);
+            if (double.TryParse(roundedText, out ForBigDamage)) { }
             ClickDamageText.text = string.Empty + ForBigDamage + "M";
         }
         else if (AlmazAndMoney.ClickDamage > 1000000000 && AlmazAndMoney.ClickDamage < 1000000000000)
         {
             ForBigDamage = AlmazAndMoney.ClickDamage / 1000000000;
-            string str10 = string.Format("{0:0.00}", ForBigDamage);
-            if (double.TryParse(str10, out ForBigDamage)) { }
+            string roundedText = string.Format("{0:0.00}", ForBigDamage);
+            if (double.TryParse(roundedText, out ForBigDamage)) { }
             ClickDamageText.text = string.Empty + ForBigDamage + "B";
         }
         else if (AlmazAndMoney.ClickDamage > 1000000000000 && AlmazAndMoney.ClickDamage < 1000000000000000)
         {
             ForBigDamage = AlmazAndMoney.ClickDamage / 1000000000000;
-            string str11 = string.Format("{0:0.00}", ForBigDamage);
-            if (double.TryParse(str11, out ForBigDamage)) { }
+            string roundedText = string.Format("{0:0.00}", ForBigDamage);
+            if (double.TryParse(roundedText, out ForBigDamage)) { }
             ClickDamageText.text = string.Empty + ForBigDamage + "T";
         }
         else if (AlmazAndMoney.ClickDamage > 1000000000000000)
@@ -116,8 +116,8 @@ public class ClickUpgradeButton : MonoBehaviour
                 if (AlmazAndMoney.ClickDamage >= Math.Pow(10, i) && AlmazAndMoney.ClickDamage < (Math.Pow(10, i + 1)))
                 {
                     ForBigDamage = AlmazAndMoney.ClickDamage / (Math.Pow(10, i - 2));
-                    string str8 = string.Format("{0:0}", ForBigDamage);
-                    if (double.TryParse(str8, out ForBigDamage)) { }
+                    string roundedText = string.Format("{0:0}", ForBigDamage);
+                    if (double.TryParse(roundedText, out ForBigDamage)) { }
                     ForBigDamage = ForBigDamage * (Math.Pow(10, i - 2));
                     break;
                 }
@@ -131,36 +131,36 @@ public class ClickUpgradeButton : MonoBehaviour
         {
             if (AlmazAndMoney.CostClickUpgrade < 1000)
             {
-                string str8 = string.Format("{0:0}", AlmazAndMoney.CostClickUpgrade);
-                if (double.TryParse(str8, out AlmazAndMoney.CostClickUpgrade)) { }
+                string roundedText = string.Format("{0:0}", AlmazAndMoney.CostClickUpgrade);
+                if (double.TryParse(roundedText, out AlmazAndMoney.CostClickUpgrade)) { }
                 CostClickUpgradeText.text = string.Empty + AlmazAndMoney.CostClickUpgrade;
             }
             if (AlmazAndMoney.CostClickUpgrade > 1000 && AlmazAndMoney.CostClickUpgrade < 1000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostClickUpgrade / 1000;
-                string str8 = string.Format("{0:0.00}", ForBigCostUpgrade);
-                if (double.TryParse(str8, out ForBigCostUpgrade)) { }
+                string roundedText = string.Format("{0:0.00}", ForBigCostUpgrade);
+                if (double.TryParse(roundedText, out ForBigCostUpgrade)) { }
                 CostClickUpgradeText.text = string.Empty + ForBigCostUpgrade + "K";
             }
             else if (AlmazAndMoney.CostClickUpgrade > 1000000 && AlmazAndMoney.CostClickUpgrade < 1000000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostClickUpgrade / 1000000;
-                string str9 = string.Format("{0:0.00}", ForBigCostUpgrade);
-                if (double.TryParse(str9, out ForBigCostUpgrade)) { }
+                string roundedText = string.Format("{0:0.00}", ForBigCostUpgrade);
+                if (double.TryParse(roundedText, out ForBigCostUpgrade)) { }
                 CostClickUpgradeText.text = string.Empty + ForBigCostUpgrade + "M";
             }
             else if (AlmazAndMoney.CostClickUpgrade > 1000000000 && AlmazAndMoney.CostClickUpgrade < 1000000000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostClickUpgrade / 1000000000;
-                string str10 = string.Format("{0:0.00}", ForBigCostUpgrade);
-                if (double.TryParse(str10, out ForBigCostUpgrade)) { }
+                string roundedText = string.Format("{0:0.00}", ForBigCostUpgrade);
+                if (double.TryParse(roundedText, out ForBigCostUpgrade)) { }
                 CostClickUpgradeText.text = string.Empty + ForBigCostUpgrade + "B";
             }
             else if (AlmazAndMoney.CostClickUpgrade > 1000000000000 && AlmazAndMoney.CostClickUpgrade < 1000000000000000)
             {
                 ForBigCostUpgrade = AlmazAndMoney.CostClickUpgrade / 1000000000000;
-                string str11 = string.Format("{0:0.00}", ForBigCostUpgrade);
-                if (double.TryParse(str11, out ForBigCostUpgrade)) { }
+                string roundedText = string.Format("{0:0.00}", ForBigCostUpgrade);
+                if (double.TryParse(roundedText, out ForBigCostUpgrade)) { }
                 CostClickUpgradeText.text = string.Empty + ForBigCostUpgrade + "T";
             }
             else if (AlmazAndMoney.CostClickUpgrade > 1000000000000000)
@@ -170,8 +170,8 @@ public class ClickUpgradeButton : MonoBehaviour
                     if (AlmazAndMoney.CostClickUpgrade >= Math.Pow(10, i) && AlmazAndMoney.CostClickUpgrade < (Math.Pow(10, i + 1)))
                     {
                         ForBigCostUpgrade = AlmazAndMoney.CostClickUpgrade / (Math.Pow(10, i - 2));
-                        string str8 = string.Format("{0:0}", ForBigCostUpgrade);
-                        if (double.TryParse(str8, out ForBigCostUpgrade)) { }
+                        string roundedText = string.Format("{0:0}", ForBigCostUpgrade);
+                        if (double.TryParse(roundedText, out ForBigCostUpgrade)) { }
                         ForBigCostUpgrade = ForBigCostUpgrade * (Math.Pow(10, i - 2));
                         break;
                     }
