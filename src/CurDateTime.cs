@@ -21,7 +21,7 @@ public class CurDateTime : MonoBehaviour {
 
     bool WindowDestroyed;
 
-    double f;
+    double RobbedGold;
     double ForBigRobbedGold;
 
 
@@ -116,25 +116,25 @@ public class CurDateTime : MonoBehaviour {
             }
 
 
-            // Total added equals per-second income times seconds away; f keeps the same value for
-            // display.
+            // Total added equals per-second income times seconds away; RobbedGold keeps the same
+            // value for display.
             AlmazAndMoney.MoneyCount += (CopyMoneyWagon * SecondNoInGame);
-            f = (CopyMoneyWagon * SecondNoInGame);
+            RobbedGold = (CopyMoneyWagon * SecondNoInGame);
 
             //Заработал суша денег
-            if (f < 1000) {
+            if (RobbedGold < 1000) {
                 // Rounds to a whole number by formatting and parsing back; the result of TryParse
                 // is ignored.
-                string s = string.Format("{0:0}", f);
-                if (double.TryParse(s, out f)) {
+                string s = string.Format("{0:0}", RobbedGold);
+                if (double.TryParse(s, out RobbedGold)) {
                 }
-                RobbedGoldText.text = string.Empty + f;
+                RobbedGoldText.text = string.Empty + RobbedGold;
             }
 
             //Заработал тысяч денег
-            if (f >= 1000 && f < 1000000) {
+            if (RobbedGold >= 1000 && RobbedGold < 1000000) {
                 // Example: 12345 becomes 12.35 and is shown as "12.35K".
-                ForBigRobbedGold = f / 1000;
+                ForBigRobbedGold = RobbedGold / 1000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -143,8 +143,8 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллион денег
-            else if (f >= 1000000 && f < 1000000000) {
-                ForBigRobbedGold = f / 1000000;
+            else if (RobbedGold >= 1000000 && RobbedGold < 1000000000) {
+                ForBigRobbedGold = RobbedGold / 1000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -152,8 +152,8 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллиард денег
-            else if (f >= 1000000000 && f < 1000000000000) {
-                ForBigRobbedGold = f / 1000000000;
+            else if (RobbedGold >= 1000000000 && RobbedGold < 1000000000000) {
+                ForBigRobbedGold = RobbedGold / 1000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -161,8 +161,8 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Триллиона денег
-            else if (f >= 1000000000000 && f < 1000000000000000) {
-                ForBigRobbedGold = f / 1000000000000;
+            else if (RobbedGold >= 1000000000000 && RobbedGold < 1000000000000000) {
+                ForBigRobbedGold = RobbedGold / 1000000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -170,13 +170,13 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Квадриллион денег
-            else if (f >= 1000000000000000) {
-                // Above the named suffixes, finds the power of ten holding f and keeps three
-                // significant digits. Example: 4.567e17 with i=17 gives 456.7, rounded to 457,
+            else if (RobbedGold >= 1000000000000000) {
+                // Above the named suffixes, finds the power of ten holding RobbedGold and keeps
+                // three significant digits. Example: 4.567e17 with i=17 gives 456.7, rounded to 457,
                 // shown as 4.57E+17.
                 for (int i = 15; i < 350; i++) {
-                    if (f >= Math.Pow(10, i) && f < Math.Pow(10, i + 1)) {
-                        ForBigRobbedGold = f / Math.Pow(10, i - 2);
+                    if (RobbedGold >= Math.Pow(10, i) && RobbedGold < Math.Pow(10, i + 1)) {
+                        ForBigRobbedGold = RobbedGold / Math.Pow(10, i - 2);
                         string s = string.Format("{0:0}", ForBigRobbedGold);
                         if (double.TryParse(s, out ForBigRobbedGold)) {
                         }
@@ -213,19 +213,19 @@ public class CurDateTime : MonoBehaviour {
             CopyMoneyWagon = CopyHealthWagon / 15; //Доход от уровня в 20 раз будет 135%
 
             AlmazAndMoney.MoneyCount += (CopyMoneyWagon * SecondNoInGame);
-            f = (CopyMoneyWagon * SecondNoInGame);
+            RobbedGold = (CopyMoneyWagon * SecondNoInGame);
 
             //Заработал суша денег
-            if (f < 1000) {
-                string s = string.Format("{0:0}", f);
-                if (double.TryParse(s, out f)) {
+            if (RobbedGold < 1000) {
+                string s = string.Format("{0:0}", RobbedGold);
+                if (double.TryParse(s, out RobbedGold)) {
                 }
-                RobbedGoldText.text = string.Empty + f;
+                RobbedGoldText.text = string.Empty + RobbedGold;
             }
 
             //Заработал тысяч денег
-            if (f >= 1000 && f < 1000000) {
-                ForBigRobbedGold = f / 1000;
+            if (RobbedGold >= 1000 && RobbedGold < 1000000) {
+                ForBigRobbedGold = RobbedGold / 1000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -234,8 +234,8 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллион денег
-            else if (f >= 1000000 && f < 1000000000) {
-                ForBigRobbedGold = f / 1000000;
+            else if (RobbedGold >= 1000000 && RobbedGold < 1000000000) {
+                ForBigRobbedGold = RobbedGold / 1000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -243,8 +243,8 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал миллиард денег
-            else if (f >= 1000000000 && f < 1000000000000) {
-                ForBigRobbedGold = f / 1000000000;
+            else if (RobbedGold >= 1000000000 && RobbedGold < 1000000000000) {
+                ForBigRobbedGold = RobbedGold / 1000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -252,8 +252,8 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Триллиона денег
-            else if (f >= 1000000000000 && f < 1000000000000000) {
-                ForBigRobbedGold = f / 1000000000000;
+            else if (RobbedGold >= 1000000000000 && RobbedGold < 1000000000000000) {
+                ForBigRobbedGold = RobbedGold / 1000000000000;
                 string s = string.Format("{0:0.00}", ForBigRobbedGold);
                 if (double.TryParse(s, out ForBigRobbedGold)) {
                 }
@@ -261,10 +261,10 @@ public class CurDateTime : MonoBehaviour {
             }
 
             //Заработал Квадриллион денег
-            else if (f >= 1000000000000000) {
+            else if (RobbedGold >= 1000000000000000) {
                 for (int i = 15; i < 350; i++) {
-                    if (f >= Math.Pow(10, i) && f < Math.Pow(10, i + 1)) {
-                        ForBigRobbedGold = f / Math.Pow(10, i - 2);
+                    if (RobbedGold >= Math.Pow(10, i) && RobbedGold < Math.Pow(10, i + 1)) {
+                        ForBigRobbedGold = RobbedGold / Math.Pow(10, i - 2);
                         string s = string.Format("{0:0}", ForBigRobbedGold);
                         if (double.TryParse(s, out ForBigRobbedGold)) {
                         }

@@ -121,7 +121,7 @@ public class LevelButtonController : MonoBehaviour, IPointerClickHandler
     public Sprite Custom5;
 
     
-        int i;
+    int CustomNumber;
 
     SpriteRenderer CurSprite;
     Button LockButton;
@@ -133,22 +133,22 @@ public class LevelButtonController : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public IEnumerator NewCustomAccept () {
         WC.CustomSpriteActive = true;
-        // Drawn for each showing. With integers the upper bound is excluded, so i is 1 to 9;
-        // values 6 to 9 clear the custom sprite.
-        i = UnityEngine.Random.Range(1, 10);
+        // Drawn for each showing. With integers the upper bound is excluded, so CustomNumber is 1
+        // to 9; values 6 to 9 clear the custom sprite.
+        CustomNumber = UnityEngine.Random.Range(1, 10);
 
         yield return new WaitForSeconds(0.2f);
         CurSprite = GameObject.Find("SpawnerCustoms" + AlmazAndMoney.CurWorldNumLevel).GetComponent<SpriteRenderer>();
 
-        if (i == 1) {
+        if (CustomNumber == 1) {
             CurSprite.sprite = Custom1;
-        } else if (i == 2) {
+        } else if (CustomNumber == 2) {
             CurSprite.sprite = Custom2;
-        } else if (i == 3) {
+        } else if (CustomNumber == 3) {
             CurSprite.sprite = Custom3;
-        } else if (i == 4) {
+        } else if (CustomNumber == 4) {
             CurSprite.sprite = Custom4;
-        } else if (i == 5) {
+        } else if (CustomNumber == 5) {
             CurSprite.sprite = Custom5;
         } else {
             CurSprite.sprite = null;

@@ -118,11 +118,11 @@ public class LevelController : MonoBehaviour {
 
 	/// <summary>
 	/// Update can start the same coroutine on several frames until the guarding flag flips, since
-	/// Spaw sets lockedspawn only after its 2-second wait.
+	/// Spawn sets lockedspawn only after its 2-second wait.
 	/// </summary>
 	private void Update(){
 		if ((locked == false) && (lockedspawn == false) && (t.StartNextLevel == true)) {
-			StartCoroutine (Spaw ());	
+			StartCoroutine (Spawn ());	
 		}
 		// flag is set at the start of DestroyAllStartItem, so this fires once per tap.
 		if ((Starting == true)&& (lockedspawn == true) && (flag == false)) {
@@ -150,7 +150,7 @@ public class LevelController : MonoBehaviour {
 	/// Places NumWave start items at "Spawn0", "Spawn1", ... with no two sharing an ID, after a
 	/// 2-second pause.
 	/// </summary>
-	private System.Collections.IEnumerator Spaw () {
+	private System.Collections.IEnumerator Spawn () {
 		yield return new WaitForSeconds (2f);
 		Wave = false;
 		if ((lockedspawn == false)&& (locked == false)) {

@@ -293,10 +293,10 @@ public class LockedWagonHealth : MonoBehaviour
 			// Формы вывода здоровья
 			if (currentHealth < 1000.0)
 			{
-					string DELETE = string.Format("{0:0}", currentHealth);
+					string roundedText = string.Format("{0:0}", currentHealth);
 					// The text is formatted and then parsed back, so currentHealth itself is
 					// rounded to a whole number, not only the shown text.
-					if (Double.TryParse(DELETE, out currentHealth)) {}
+					if (Double.TryParse(roundedText, out currentHealth)) {}
 				HPText.text = string.Empty + currentHealth;
 			}
 			
@@ -305,32 +305,32 @@ public class LockedWagonHealth : MonoBehaviour
 			if (currentHealth > 1000.0 && currentHealth < 1000000.0)
 			{
 				ForBigHealth = currentHealth / 1000;
-					string DELETE = string.Format("{0:0.##}", ForBigHealth);
-					if (Double.TryParse(DELETE, out ForBigHealth)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigHealth);
+					if (Double.TryParse(roundedText, out ForBigHealth)) {}
 				HPText.text = string.Empty + ForBigHealth + "K";
 			}
 			
 			else if (currentHealth > 1000000.0 && currentHealth < 1000000000.0)
 			{
 				ForBigHealth = currentHealth / 1000000;
-					string DELETE = string.Format("{0:0.##}", ForBigHealth);
-					if (Double.TryParse(DELETE, out ForBigHealth)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigHealth);
+					if (Double.TryParse(roundedText, out ForBigHealth)) {}
 				HPText.text = string.Empty + ForBigHealth + "M";
 			}
 			
 			else if (currentHealth > 1000000000.0 && currentHealth < 1000000000000.0)
 			{
 				ForBigHealth = currentHealth / 1000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigHealth);
-					if (Double.TryParse(DELETE, out ForBigHealth)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigHealth);
+					if (Double.TryParse(roundedText, out ForBigHealth)) {}
 				HPText.text = string.Empty + ForBigHealth + "B";
 			}
 			
 			else if (currentHealth > 1000000000000.0 && currentHealth < 1000000000000000.0)
 			{
 				ForBigHealth = currentHealth / 1000000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigHealth);
-					if (Double.TryParse(DELETE, out ForBigHealth)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigHealth);
+					if (Double.TryParse(roundedText, out ForBigHealth)) {}
 				HPText.text = string.Empty + ForBigHealth + "T";
 			}
 			
@@ -345,8 +345,8 @@ public class LockedWagonHealth : MonoBehaviour
 				{
 					
 					ForBigHealth = currentHealth / Math.Pow(10, i-2);
-						string DELETE = string.Format("{0:0}", ForBigHealth);
-						if (Double.TryParse(DELETE, out ForBigHealth)) {}
+						string roundedText = string.Format("{0:0}", ForBigHealth);
+						if (Double.TryParse(roundedText, out ForBigHealth)) {}
 					ForBigHealth *= Math.Pow(10, i-2);
 					break;
 				}
@@ -494,42 +494,42 @@ public class LockedWagonHealth : MonoBehaviour
 			// Вывод денег на экран игрока
 			if (AlmazAndMoney.MoneyCount < 1000.0)
 			{
-					string DELETE = string.Format("{0:0}", AlmazAndMoney.MoneyCount);
+					string roundedText = string.Format("{0:0}", AlmazAndMoney.MoneyCount);
 					// Only the shown coin total under 1000 is rounded to a whole number; the stored
 					// total keeps its fraction.
-					if (Double.TryParse(DELETE, out ForBigMoney)) {}
+					if (Double.TryParse(roundedText, out ForBigMoney)) {}
 				CoinText.text = string.Empty + ForBigMoney;
 			}
 			
 			if (AlmazAndMoney.MoneyCount > 1000 && AlmazAndMoney.MoneyCount < 1000000)
 			{
 				ForBigMoney = AlmazAndMoney.MoneyCount / 1000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoney);
-					if (Double.TryParse(DELETE, out ForBigMoney)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoney);
+					if (Double.TryParse(roundedText, out ForBigMoney)) {}
 				CoinText.text = string.Empty + ForBigMoney + "K";
 			}
 			
 			else if (AlmazAndMoney.MoneyCount > 1000000 && AlmazAndMoney.MoneyCount < 1000000000)
 			{
 				ForBigMoney = AlmazAndMoney.MoneyCount / 1000000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoney);
-					if (Double.TryParse(DELETE, out ForBigMoney)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoney);
+					if (Double.TryParse(roundedText, out ForBigMoney)) {}
 				CoinText.text = string.Empty + ForBigMoney + "M";
 			}
 			
 			else if (AlmazAndMoney.MoneyCount > 1000000000 && AlmazAndMoney.MoneyCount < 1000000000000)
 			{
 				ForBigMoney = AlmazAndMoney.MoneyCount / 1000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoney);
-					if (Double.TryParse(DELETE, out ForBigMoney)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoney);
+					if (Double.TryParse(roundedText, out ForBigMoney)) {}
 				CoinText.text = string.Empty + ForBigMoney + "B";
 			}
 			
 			else if (AlmazAndMoney.MoneyCount > 1000000000000 && AlmazAndMoney.MoneyCount < 1000000000000000)
 			{
 				ForBigMoney = AlmazAndMoney.MoneyCount / 1000000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoney);
-					if (Double.TryParse(DELETE, out ForBigMoney)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoney);
+					if (Double.TryParse(roundedText, out ForBigMoney)) {}
 				CoinText.text = string.Empty + ForBigMoney + "T";
 			}
 			
@@ -542,8 +542,8 @@ public class LockedWagonHealth : MonoBehaviour
 				{
 					
 					ForBigMoney = AlmazAndMoney.MoneyCount / Math.Pow(10, i-2);
-						string DELETE = string.Format("{0:0}", ForBigMoney);
-						if (Double.TryParse(DELETE, out ForBigMoney)) {}
+						string roundedText = string.Format("{0:0}", ForBigMoney);
+						if (Double.TryParse(roundedText, out ForBigMoney)) {}
 					ForBigMoney *= Math.Pow(10, i-2);
 					break;
 				}
@@ -555,40 +555,40 @@ public class LockedWagonHealth : MonoBehaviour
 			// Вывод дамага на экран игрока
 			if (AlmazAndMoney.DPS < 1000.0)
 			{
-					string DELETE = string.Format("{0:0}", AlmazAndMoney.DPS);
-					if (Double.TryParse(DELETE, out AlmazAndMoney.DPS)) {}
+					string roundedText = string.Format("{0:0}", AlmazAndMoney.DPS);
+					if (Double.TryParse(roundedText, out AlmazAndMoney.DPS)) {}
 				DPSText.text = string.Empty + AlmazAndMoney.DPS + "/sec";
 			}
 			
 			if (AlmazAndMoney.DPS > 1000 && AlmazAndMoney.DPS < 1000000)
 			{
 				ForBigDPS = AlmazAndMoney.DPS / 1000;
-					string DELETE = string.Format("{0:0.##}", ForBigDPS);
-					if (Double.TryParse(DELETE, out ForBigDPS)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigDPS);
+					if (Double.TryParse(roundedText, out ForBigDPS)) {}
 				DPSText.text = string.Empty + ForBigDPS + "K/sec";
 			}
 			
 			else if (AlmazAndMoney.DPS > 1000000 && AlmazAndMoney.DPS < 1000000000)
 			{
 				ForBigDPS = AlmazAndMoney.DPS / 1000000;
-					string DELETE = string.Format("{0:0.##}", ForBigDPS);
-					if (Double.TryParse(DELETE, out ForBigDPS)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigDPS);
+					if (Double.TryParse(roundedText, out ForBigDPS)) {}
 				DPSText.text = string.Empty + ForBigDPS + "M/sec";
 			}
 			
 			else if (AlmazAndMoney.DPS > 1000000000 && AlmazAndMoney.DPS < 1000000000000)
 			{
 				ForBigDPS = AlmazAndMoney.DPS / 1000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigDPS);
-					if (Double.TryParse(DELETE, out ForBigDPS)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigDPS);
+					if (Double.TryParse(roundedText, out ForBigDPS)) {}
 				DPSText.text = string.Empty + ForBigDPS + "B/sec";
 			}
 			
 			else if (AlmazAndMoney.DPS > 1000000000000 && AlmazAndMoney.DPS < 1000000000000000)
 			{
 				ForBigDPS = AlmazAndMoney.DPS / 1000000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigDPS);
-					if (Double.TryParse(DELETE, out ForBigDPS)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigDPS);
+					if (Double.TryParse(roundedText, out ForBigDPS)) {}
 				DPSText.text = string.Empty + ForBigDPS + "T/sec";
 			}
 			
@@ -601,8 +601,8 @@ public class LockedWagonHealth : MonoBehaviour
 				{
 					
 					ForBigDPS = AlmazAndMoney.DPS / Math.Pow(10, i-2);
-						string DELETE = string.Format("{0:0}", ForBigDPS);
-						if (Double.TryParse(DELETE, out ForBigDPS)) {}
+						string roundedText = string.Format("{0:0}", ForBigDPS);
+						if (Double.TryParse(roundedText, out ForBigDPS)) {}
 					ForBigDPS *= Math.Pow(10, i-2);
 					
 					break;
@@ -614,40 +614,40 @@ public class LockedWagonHealth : MonoBehaviour
 			
 			if (MonToSec < 1000.0)
 			{
-					string DELETE = string.Format("{0:0}", MonToSec);
-					if (Double.TryParse(DELETE, out MonToSec)) {}
+					string roundedText = string.Format("{0:0}", MonToSec);
+					if (Double.TryParse(roundedText, out MonToSec)) {}
 				MoneyToSecText.text = string.Empty + MonToSec + "/sec";
 			}
 			
 			if (MonToSec > 1000 && MonToSec < 1000000)
 			{
 				ForBigMoneyToSec = MonToSec / 1000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoneyToSec);
-					if (Double.TryParse(DELETE, out ForBigMoneyToSec)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoneyToSec);
+					if (Double.TryParse(roundedText, out ForBigMoneyToSec)) {}
 				MoneyToSecText.text = string.Empty + ForBigMoneyToSec + "K/sec";
 			}
 			
 			else if (MonToSec > 1000000 && MonToSec < 1000000000)
 			{
 				ForBigMoneyToSec = MonToSec / 1000000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoneyToSec);
-					if (Double.TryParse(DELETE, out ForBigMoneyToSec)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoneyToSec);
+					if (Double.TryParse(roundedText, out ForBigMoneyToSec)) {}
 				MoneyToSecText.text = string.Empty + ForBigMoneyToSec + "M/sec";
 			}
 			
 			else if (MonToSec > 1000000000 && MonToSec < 1000000000000)
 			{
 				ForBigMoneyToSec = MonToSec / 1000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoneyToSec);
-					if (Double.TryParse(DELETE, out ForBigMoneyToSec)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoneyToSec);
+					if (Double.TryParse(roundedText, out ForBigMoneyToSec)) {}
 				MoneyToSecText.text = string.Empty + ForBigMoneyToSec + "B/sec";
 			}
 			
 			else if (MonToSec > 1000000000000 && MonToSec < 1000000000000000)
 			{
 				ForBigMoneyToSec = MonToSec / 1000000000000;
-					string DELETE = string.Format("{0:0.##}", ForBigMoneyToSec);
-					if (Double.TryParse(DELETE, out ForBigMoneyToSec)) {}
+					string roundedText = string.Format("{0:0.##}", ForBigMoneyToSec);
+					if (Double.TryParse(roundedText, out ForBigMoneyToSec)) {}
 				MoneyToSecText.text = string.Empty + ForBigMoneyToSec + "T/sec";
 			}
 			
@@ -660,8 +660,8 @@ public class LockedWagonHealth : MonoBehaviour
 				{
 					
 					ForBigMoneyToSec = MonToSec / Math.Pow(10, i-2);
-						string DELETE = string.Format("{0:0}", ForBigMoneyToSec);
-						if (Double.TryParse(DELETE, out ForBigMoneyToSec)) {}
+						string roundedText = string.Format("{0:0}", ForBigMoneyToSec);
+						if (Double.TryParse(roundedText, out ForBigMoneyToSec)) {}
 					ForBigMoneyToSec *= Math.Pow(10, i-2);
 					
 					break;
@@ -706,12 +706,12 @@ public class LockedWagonHealth : MonoBehaviour
 		if (currentHealth <= 0 && open == false)
 		{
 			currentHealth = 0;
-			Openinig();
+			OpenWagon();
 		}
 	}
 		
 	// Личный метод для активации открытия
-		void Openinig ()
+		void OpenWagon ()
 		{
 			// LevelNext blocks any more clicks in OnMouseDown.
 			WC.LevelNext = true;	
@@ -731,11 +731,11 @@ public class LockedWagonHealth : MonoBehaviour
 						// Анимация удара кувалдой
 						CowboyAnim.SetBool("Attack" , true);
 					// Таймер для анимации
-						StartCoroutine(Waitt());
+						StartCoroutine(WaitAttack());
 					}
 					// проверка крита
-					int Criti = UnityEngine.Random.Range(1, 100);
-						if (Criti > 0 && Criti <= AlmazAndMoney.ChanseCriticalClickDamage)
+					int CritRoll = UnityEngine.Random.Range(1, 100);
+						if (CritRoll > 0 && CritRoll <= AlmazAndMoney.ChanseCriticalClickDamage)
 						{
 							Instantiate(DamagSprite, SpawnerMoney.position, SpawnerMoney.rotation);
 							TakeDamage(AlmazAndMoney.ClickDamage * AlmazAndMoney.CriticalClickMultiplier);
@@ -755,10 +755,10 @@ public class LockedWagonHealth : MonoBehaviour
 						// Анимация удара кувалдой
 						CowboyAnim.SetBool("Attack" , true);
 					// Таймер для анимации
-						StartCoroutine(Waitt());
+						StartCoroutine(WaitAttack());
 					}
-					int Criti2 = UnityEngine.Random.Range(1, 100);
-						if (Criti2 > 0 && Criti2 <= AlmazAndMoney.Chance10xGold)
+					int GoldRoll = UnityEngine.Random.Range(1, 100);
+						if (GoldRoll > 0 && GoldRoll <= AlmazAndMoney.Chance10xGold)
 						{
 							Instantiate(MoneySprite, SpawnerMoney.position, SpawnerMoney.rotation);
 							// A lucky click pays 10 times: a payout of 50 adds 500.
@@ -789,7 +789,7 @@ public class LockedWagonHealth : MonoBehaviour
 		// lock to wait and off buff
 		private bool SkillDropMoneyLocked;
 		
-		IEnumerator Waitt ()
+		IEnumerator WaitAttack ()
 	{
 		LockedIdleCowboy = true;
 		// The 0.1 s lock lets the attack animation play before the next swing can start it again.

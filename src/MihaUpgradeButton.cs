@@ -52,7 +52,7 @@ public class MihaUpgradeButton : MonoBehaviour
 	void Update () {
 		AlmazAndMoney.MihaDamage = AlmazAndMoney.StartMihaDamage * AlmazAndMoney.LVLMihaDamage * AlmazAndMoney.DPSMultiplier;
 
-		#region StartJonDamageMetka
+		#region StartMihaDamageMetka
 
 		// The shown per-level gain is StartMihaDamage × DPSMultiplier, scaled the same way as the
 		// other members.

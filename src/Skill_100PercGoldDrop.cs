@@ -12,7 +12,7 @@ public class Skill_100PercGoldDrop : MonoBehaviour {
 	public bool CoolDown;
 	Text TimerText;
 
-	DateTime ActualingTime;
+	DateTime ActualTime;
 
 	TimeSpan CoolDownTime;
 
@@ -27,9 +27,9 @@ public class Skill_100PercGoldDrop : MonoBehaviour {
 		TimerText = GameObject.Find ("100PercGoldDropText").GetComponent<Text> ();
 
 		//Сравнение двух дат для перезарядки
-		ActualingTime = DateTime.Now;
+		ActualTime = DateTime.Now;
 		// A cooldown end saved in the past means the skill is ready at start.
-		if (ActualingTime < TimeAndMoney.Skill3TimeEndCoolDown) {
+		if (ActualTime < TimeAndMoney.Skill3TimeEndCoolDown) {
 			CoolDown = true;
 		}
 		  
@@ -39,15 +39,15 @@ public class Skill_100PercGoldDrop : MonoBehaviour {
 	void Update () {
 		//Сравнение двух дат для перезарядки
 		if (CoolDown) {
-			ActualingTime = DateTime.Now;
-			CoolDownTime = TimeAndMoney.Skill3TimeEndCoolDown.Subtract (ActualingTime);
+			ActualTime = DateTime.Now;
+			CoolDownTime = TimeAndMoney.Skill3TimeEndCoolDown.Subtract (ActualTime);
 			// Only minutes and seconds are shown; hours in the span are not displayed. Example: 9
 			// min 5 s shows "9:05".
 			TimerText.text = CoolDownTime.Minutes + ":" + CoolDownTime.Seconds;
 			if (CoolDownTime.Seconds < 10) {
 				TimerText.text = CoolDownTime.Minutes + ":0" + CoolDownTime.Seconds;
 			}
-			if (ActualingTime >= TimeAndMoney.Skill3TimeEndCoolDown) {
+			if (ActualTime >= TimeAndMoney.Skill3TimeEndCoolDown) {
 				CoolDown = false;
 			}
 		} else {

@@ -13,7 +13,7 @@ public class Skill_100xDamage : MonoBehaviour {
 	public bool CoolDown;
 	Text TimerText;
 
-	DateTime ActualingTime;
+	DateTime ActualTime;
 
 	TimeSpan CoolDownTime;
 
@@ -22,9 +22,9 @@ public class Skill_100xDamage : MonoBehaviour {
 		
 		//Сравнение двух дат для перезарядки
 		TimerText = GameObject.Find ("100xText").GetComponent<Text> ();
-		ActualingTime = DateTime.Now;
+		ActualTime = DateTime.Now;
 		// Cooldown is rebuilt from the shared end time, so it carries on across restarts.
-		if (ActualingTime < TimeAndMoney.Skill1TimeEndCoolDown) {
+		if (ActualTime < TimeAndMoney.Skill1TimeEndCoolDown) {
 			CoolDown = true;
 		}
 		
@@ -34,14 +34,14 @@ public class Skill_100xDamage : MonoBehaviour {
 	void Update () {
 		//Сравнение двух дат для перезарядки
 		if (CoolDown) {
-			ActualingTime = DateTime.Now;
-			CoolDownTime = TimeAndMoney.Skill1TimeEndCoolDown.Subtract (ActualingTime);
+			ActualTime = DateTime.Now;
+			CoolDownTime = TimeAndMoney.Skill1TimeEndCoolDown.Subtract (ActualTime);
 			// The seconds are padded to two digits below 10; hours are not shown.
 			TimerText.text = CoolDownTime.Minutes + ":" + CoolDownTime.Seconds;
 			if (CoolDownTime.Seconds < 10) {
 				TimerText.text = CoolDownTime.Minutes + ":0" + CoolDownTime.Seconds;
 			}
-			if (ActualingTime >= TimeAndMoney.Skill1TimeEndCoolDown) {
+			if (ActualTime >= TimeAndMoney.Skill1TimeEndCoolDown) {
 				CoolDown = false;
 			}
 		} else {

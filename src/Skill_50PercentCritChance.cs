@@ -11,7 +11,7 @@ public class Skill_50PercentCritChance : MonoBehaviour {
 	public bool CoolDown;
 	Text TimerText;
 
-	DateTime ActualingTime;
+	DateTime ActualTime;
 
 	TimeSpan CoolDownTime;
 
@@ -24,8 +24,8 @@ public class Skill_50PercentCritChance : MonoBehaviour {
 		TimerText = gameObject.GetComponentInChildren<Text> ();
 
 		//Сравнение двух дат для перезарядки
-		ActualingTime = DateTime.Now;
-		if (ActualingTime < TimeAndMoney.Skill2TimeEndCoolDown) {
+		ActualTime = DateTime.Now;
+		if (ActualTime < TimeAndMoney.Skill2TimeEndCoolDown) {
 			CoolDown = true;
 		}
 		
@@ -35,13 +35,13 @@ public class Skill_50PercentCritChance : MonoBehaviour {
 	void Update () {
 		//Сравнение двух дат для перезарядки
 		if (CoolDown) {
-			ActualingTime = DateTime.Now;
-			CoolDownTime = TimeAndMoney.Skill2TimeEndCoolDown.Subtract (ActualingTime);
+			ActualTime = DateTime.Now;
+			CoolDownTime = TimeAndMoney.Skill2TimeEndCoolDown.Subtract (ActualTime);
 			TimerText.text = CoolDownTime.Minutes + ":" + CoolDownTime.Seconds;
 			if (CoolDownTime.Seconds < 10) {
 				TimerText.text = CoolDownTime.Minutes + ":0" + CoolDownTime.Seconds;
 			}
-			if (ActualingTime >= TimeAndMoney.Skill2TimeEndCoolDown) {
+			if (ActualTime >= TimeAndMoney.Skill2TimeEndCoolDown) {
 				CoolDown = false;
 			}
 		} else {

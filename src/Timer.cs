@@ -30,7 +30,7 @@ public class Timer : MonoBehaviour {
 					subtime = 0;
 			}
 			// StartNextLevel false stops new item spawns and keeps LevelController from starting
-			// Spaw.
+			// Spawn.
 			if (time <= 0) {
 					StartNextLevel = false;
 					time = 0;

@@ -273,12 +273,12 @@ public class WagonController : MonoBehaviour {
 		BackWagon = GameObject.Find ("BackWagon");
 
 		BackWagon.AddComponent<BackWagonDestroyer>();
-		LockedWagonHealth LockedWagonHealth = BackWagon.GetComponent<LockedWagonHealth>();
+		LockedWagonHealth BackWagonHealth = BackWagon.GetComponent<LockedWagonHealth>();
 
 		// At max levels 50 and 51 no next wagon is made; 50 spawns the locomotive and ends the
 		// first world.
 		if (AlmazAndMoney.MaxNumLevel != 50 && AlmazAndMoney.MaxNumLevel != 51) {
-			LockedWagonHealth.DestoyingHealthBar ();
+			BackWagonHealth.DestoyingHealthBar ();
 			Instantiate (NextWagon, SpawnerNextWagon.position, SpawnerNextWagon.rotation);
 			CurWagon = GameObject.Find ("Wagon(Clone)");
 			CurWagon.name = "CurWagon";
@@ -302,8 +302,8 @@ public class WagonController : MonoBehaviour {
 		BackWagon = GameObject.Find ("BackWagon");
 
 		BackWagon.AddComponent<BackWagonDestroyer>();
-		LockedWagonHealth LockedWagonHealth = BackWagon.GetComponent<LockedWagonHealth>();
-		LockedWagonHealth.DestoyingHealthBar();
+		LockedWagonHealth BackWagonHealth = BackWagon.GetComponent<LockedWagonHealth>();
+		BackWagonHealth.DestoyingHealthBar();
 
 		Instantiate (NextWagon, SpawnerBackWagon.position, SpawnerBackWagon.rotation);
 		CurWagon = GameObject.Find ("Wagon(Clone)");
@@ -325,8 +325,8 @@ public class WagonController : MonoBehaviour {
 		BackWagon = GameObject.Find ("BackWagon");
 
 		BackWagon.AddComponent<BackWagonDestroyer>();
-		LockedWagonHealth LockedWagonHealth = BackWagon.GetComponent<LockedWagonHealth>();
-		LockedWagonHealth.DestoyingHealthBar();
+		LockedWagonHealth BackWagonHealth = BackWagon.GetComponent<LockedWagonHealth>();
+		BackWagonHealth.DestoyingHealthBar();
 
 		Instantiate (NextWagon, SpawnerBackWagon.position, SpawnerBackWagon.rotation);
 		CurWagon = GameObject.Find ("Wagon(Clone)");
