@@ -69,7 +69,7 @@ public class StartMenuCameraSize : MonoBehaviour {
         }
 
         // A width-to-height ratio, for example 1920/1080 ≈ 1.778, which gives size 3.
-        float currentRatio = (float)Screen.width / (float)Screen.height;
+        float currentRatio = (float)Screen.width / Screen.height;
         cam = gameObject.GetComponent<Camera>();
         // Exact float equality holds only when the division gives exactly 1.5, for example
         // 960/640; other ratios fall into the ranges below.

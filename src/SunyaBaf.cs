@@ -10,11 +10,11 @@ using UnityEngine.UI;
 public class SunyaBaf : MonoBehaviour
 {
 
-    // Start is called before the first frame update
     private Text BafText;
     private Image BafImage;
     private bool open;
     private bool locked;
+    // Start is called before the first frame update
     void Start()
     {
         BafText = this.gameObject.GetComponentInChildren<Text>();
@@ -25,7 +25,7 @@ public class SunyaBaf : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(open == true && AlmazAndMoney.LVLSunyaDamage > 10f)
+        if(open == true && AlmazAndMoney.LVLSunyaDamage > 10)
         {
             BafText.text = "+" + AlmazAndMoney.SkillPlusChanceCrit + "% Critical Click Chance " + AlmazAndMoney.TimeActivePlusChanceSkill + " sec duration of Skill";
             BafImage.enabled = true;
@@ -36,7 +36,7 @@ public class SunyaBaf : MonoBehaviour
                 StartCoroutine("WaitAndOff");
             }
         }
-        if (open == true && AlmazAndMoney.LVLSunyaDamage <= 10f)
+        if (open == true && AlmazAndMoney.LVLSunyaDamage <= 10)
         {
             BafText.text = "Open at LVL 11";
             BafImage.enabled = true;

@@ -9,11 +9,11 @@ using UnityEngine.UI;
 public class TonyBaf : MonoBehaviour
 {
 
-    // Start is called before the first frame update
     private Text BafText;
     private Image BafImage;
     private bool open;
     private bool locked;
+    // Start is called before the first frame update
     void Start()
     {
         BafText = this.gameObject.GetComponentInChildren<Text>();
@@ -24,7 +24,7 @@ public class TonyBaf : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (open == true && AlmazAndMoney.LVLTonyDamage > 10f)
+        if (open == true && AlmazAndMoney.LVLTonyDamage > 10)
         {
             // The shown bonus is the wagon timer minus 20, so a timer of 25 reads "+5 sec".
             BafText.text = "+" + (AlmazAndMoney.TimerForOpenWagon - 20f) + " sec to Wagon Timer";
@@ -36,7 +36,7 @@ public class TonyBaf : MonoBehaviour
                 StartCoroutine("WaitAndOff");
             }
         }
-        if (open == true && AlmazAndMoney.LVLTonyDamage <= 10f)
+        if (open == true && AlmazAndMoney.LVLTonyDamage <= 10)
         {
             BafText.text = "Open at LVL 11";
             BafImage.enabled = true;

@@ -75,7 +75,7 @@ public class WagonController : MonoBehaviour {
 		StartCoroutine("StartingWagonAnim");
 		// Camera size is picked by aspect ratio; ratios outside these bands keep the size set on
 		// the camera. Example: 1920x1080 gives 1.777..., size 3.58.
-		float _screenRatio = (float)Screen.width / (float)Screen.height;
+		float _screenRatio = (float)Screen.width / Screen.height;
 		cam = gameObject.GetComponent<Camera>();
 		if (_screenRatio > 1.77f && _screenRatio < 1.78f) {
 			cam.orthographicSize = 3.58f;

@@ -91,7 +91,7 @@ public class testGPGSmenu : MonoBehaviour {
 
 					 // Each successful score report opens the leaderboard UI, which happens
 					 // whenever this runs.
-					 UnityEngine.Social.ReportScore((long)AlmazAndMoney.HighScore, leaderboard, success => {
+					 UnityEngine.Social.ReportScore(AlmazAndMoney.HighScore, leaderboard, success => {
 							 if (success) {
 									((GooglePlayGames.PlayGamesPlatform)UnityEngine.Social.Active).ShowLeaderboardUI(leaderboard);
 							 }
